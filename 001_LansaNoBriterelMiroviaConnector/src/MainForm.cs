@@ -412,7 +412,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 				Thread thread = new Thread(() =>
 				{
 					ApplicationController controller = new ApplicationController(this);
-					controller.ConfirmSoftwareUpdate(VersionCheckMode.AUTO_CHECK);
+					controller.ConfirmSoftwareUpdate(VersionCheckMode.Auto);
 				});
 				thread.Start();
 			}
@@ -1099,14 +1099,14 @@ namespace LansaNo.Briterel.MiroviaConnector
 			{
 				// タイムアウトなどによりコネクション接続失敗の場合
 				MessagePopup.WarnConnectFailed(this, selectedData.StaticIp);
-				return ProcessResult.Failure;
+				return ProcessResult.Fail;
 			}
 
 			// エラーコードチェック
 			if (result.ResponseCode != 0)
 			{
 				MessagePopup.ErrorCaracalReturnCode(this, result.ResponseCode, result.CommandNumber);
-				return ProcessResult.Failure;
+				return ProcessResult.Fail;
 			}
 			return ProcessResult.Success;
 		}
@@ -1348,7 +1348,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 			try
 			{
                 ApplicationController controller = new ApplicationController(this);
-                controller.ConfirmSoftwareUpdate(VersionCheckMode.MENU_DISPLAY);
+                controller.ConfirmSoftwareUpdate(VersionCheckMode.Manual);
 			}
 			catch (Exception ex)
 			{

@@ -112,7 +112,7 @@ namespace LansaNo.Briterel.MiroviaConnector
             }
 
             ApplicationController controller = new ApplicationController(null);
-            if (controller.InitializeApplication(args) != ProcessResult.Normal)
+            if (controller.InitializeApplication(args) != ProcessResult.Success)
             {
                 // 終了
                 return;
