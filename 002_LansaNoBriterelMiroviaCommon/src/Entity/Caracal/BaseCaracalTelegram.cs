@@ -200,6 +200,29 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         }
 
         /// <summary>
+        /// バイナリデータ（4バイト）からIPアドレス文字列へ変換します。
+        /// </summary>
+        /// <param name="buf">バイナリデータ</param>
+        /// <param name="offset">オフセット</param>
+        /// <returns>IPアドレス文字列 例：192.168.0.100</returns>
+        protected string GetIpAddress(byte[] buf, int offset)
+        {
+            return string.Format("{0}.{1}.{2}.{3}", buf[offset], buf[offset + 1], buf[offset + 2], buf[offset + 3]);
+        }
+
+        /// <summary>
+        /// バイナリデータ（年、月、日、時、分、秒、ミリ秒 各2バイト）から日時へ変換します。
+        /// </summary>
+        /// <param name="buf">バイナリデータ</param>
+        /// <param name="offset">オフセット</param>
+        /// <returns>日時</returns>
+        protected DateTime GetDateTime(byte[] buf, int offset)
+        {
+            return new DateTime(this.GetInt32(buf, offset, 2), this.GetInt32(buf, offset + 2, 2), this.GetInt32(buf, offset + 4, 2),
+                this.GetInt32(buf, offset + 6, 2), this.GetInt32(buf, offset + 8, 2), this.GetInt32(buf, offset + 10, 2), this.GetInt32(buf, offset + 12, 2));
+        }
+
+        /// <summary>
         /// バイナリデータからカラカル製品 基底通信データクラスへ変換します。
         /// </summary>
         /// <param name="bin">バイナリデータ</param>
@@ -240,7 +263,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
                     return new CC29SendFirmwareFileResponseTelegram(bin);
                 case "00":
                     return new CC00SearchResponseTelegram(bin);
-                case "30":
+                case "31":
                     return new CC31DisconnectResponseTelegram(bin);
                 default:
                     return caracalTelegram;

@@ -1,0 +1,19 @@
+namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
+{
+    /// <summary>
+    /// カラカル製品 エラーログ取得要求(送信)通信データを表現するクラスです。
+    /// <para>データ部：なし</para>
+    /// </summary>
+    public class CC15GetErrorLogRequestTelegram : BaseCaracalTelegram
+    {
+        /// <summary>
+        /// カラカル製品 エラーログ取得要求(送信)通信データクラスのインスタンスを初期化します。
+        /// </summary>
+        public CC15GetErrorLogRequestTelegram() : base()
+        {
+            this.CommandId = "CC";
+            this.CommandNumber = "15";
+            this.DataSize = 0;
+        }
+    }
+}
