@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using LansaNo.Briterel.MiroviaCommon.Dao;
-using LansaNo.Briterel.MiroviaCommon.DataObject;
 using LansaNo.Briterel.MiroviaCommon.Forms;
 using LansaNo.Briterel.MiroviaCommon.Model;
-using LansaNo.Briterel.MiroviaCommon.Model.DbModel;
 using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
-using LansaNo.Briterel.MiroviaCommon.Windows.Forms.Dialog;
 
 using SDialogResult = LansaNo.Briterel.MiroviaCommon.Windows.Forms.SDialogResult;
 using SMessageBox = LansaNo.Briterel.MiroviaCommon.Windows.Forms.SMessageBox;

@@ -1,8 +1,5 @@
-using LansaNo.Briterel.MiroviaCommon.Model.IO;
 using LansaNo.Briterel.MiroviaCommon.Model.Settings;
-using LansaNo.Briterel.MiroviaCommon.Model.Communication;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
-using LansaNo.Briterel.MiroviaCommon.Utilities;
 
 namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 {

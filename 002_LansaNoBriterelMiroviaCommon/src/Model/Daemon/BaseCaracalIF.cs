@@ -2,7 +2,6 @@ using System;
 using System.Net.Sockets;
 using System.IO;
 using LansaNo.Briterel.MiroviaCommon.Util;
-using LansaNo.Briterel.MiroviaCommon.Entity.Error;
 using Microsoft.VisualBasic;
 using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;

@@ -9,7 +9,6 @@ using LansaNo.Briterel.MiroviaCommon.Model.Remoting;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Controller.Daemon;
 using System.Reflection;
-using LansaNo.Briterel.MiroviaCommon.Util.Debug;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using System.Runtime.Serialization.Formatters;

@@ -1,0 +1,145 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using LansaNo.Briterel.MiroviaCommon.Forms.Common;
+using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
+using Xunit;
+
+namespace LansaNo.Briterel.Mirovia.Tests
+{
+    [Collection("UI")]
+    public class FormsTests
+    {
+        [Fact]
+        public void MessageBoxAnswersByButtonAndRemembersANotDisplayAnswer()
+        {
+            Assert.Equal(SDialogResult.OK, Ui.Answer("はい", () => SMessageBox.Question(null, "", "質問1")));
+            Assert.Equal(SDialogResult.Cancel, Ui.Answer("いいえ", () => SMessageBox.Question(null, "", "質問2")));
+            Assert.Equal(SDialogResult.Alternate, Ui.Answer("フォルダを開く", () => MessagePopup.InfoCompleteDataExport(null)));
+            Assert.Equal(SDialogResult.None, Ui.Answer(null, () => SMessageBox.None(null, "", "選択", "A", "B", "C", SDialogCustomAction.AbortByClose)));
+
+            string text = "記憶する質問 " + Guid.NewGuid();
+            Assert.Equal(SDialogResult.Cancel, Ui.Answer("いいえ", () => SMessageBox.Question(null, "", text, "はい", "いいえ", null, SDialogCustomAction.NotDisplay), notDisplay: true));
+            // 2回目は表示せずに記憶した答えを返します。
+            Assert.Equal(SDialogResult.Cancel, SMessageBox.Question(null, "", text, "はい", "いいえ", null, SDialogCustomAction.NotDisplay));
+        }
+
+        [Fact]
+        public void TextBoxRefusesKeysOutsideItsRulesAndLength()
+        {
+            using (var box = new TypingTextBox { AcceptKeys = AcceptKeys.HalfWidth, ShiftJisMaxLength = 4 })
+            {
+                Assert.Equal("ab1", box.Type("aあb1"));
+                Assert.Equal("ab1ｱ", box.Type("ｱc"));
+            }
+            using (var box = new TypingTextBox { AcceptKeys = AcceptKeys.NumberAndAlphabet })
+            {
+                Assert.Equal("192168", box.Type("192.168"));
+            }
+            using (var box = new TypingTextBox { AcceptKeys = AcceptKeys.All, ShiftJisMaxLength = 5 })
+            {
+                Assert.Equal("あいa", box.Type("あいaう"));
+            }
+        }
+
+        [Fact]
+        public void ProgressPopupReturnsTheWorkersResultOrError()
+        {
+            using (var popup = new ProgressPopup { Argument = 20 })
+            {
+                popup.BackgroundWorker.DoWork += (sender, e) =>
+                {
+                    ((System.ComponentModel.BackgroundWorker)sender).ReportProgress(int.MinValue, new[] { "概要", "詳細" });
+                    e.Result = (int)e.Argument + 1;
+                };
+                popup.ShowDialog();
+                Assert.Null(popup.Error);
+                Assert.False(popup.Cancelled);
+                Assert.Equal(21, popup.Result);
+            }
+            using (var popup = new ProgressPopup())
+            {
+                popup.BackgroundWorker.DoWork += (sender, e) => { throw new InvalidOperationException("失敗"); };
+                popup.ShowDialog();
+                Assert.Equal("失敗", popup.Error.Message);
+                Assert.Null(popup.Result);
+            }
+        }
+
+        /// <summary>1文字ずつキー入力を送るテキストボックスです。</summary>
+        private class TypingTextBox : STextBox
+        {
+            public string Type(string keys)
+            {
+                foreach (char c in keys)
+                {
+                    var e = new KeyPressEventArgs(c);
+                    OnKeyPress(e);
+                    if (!e.Handled)
+                    {
+                        SelectedText = c.ToString();
+                    }
+                }
+                return Text;
+            }
+        }
+    }
+
+    /// <summary>画面を操作する試験の補助です。</summary>
+    internal static class Ui
+    {
+        /// <summary>
+        /// 表示されたダイアログのボタンを押します。button が null の場合は閉じるボタンと同じく閉じます。
+        /// </summary>
+        public static T Answer<T>(string button, Func<T> show, bool notDisplay = false)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (form == null)
+                {
+                    return;
+                }
+                timer.Stop();
+                if (notDisplay)
+                {
+                    Find<CheckBox>(form).First().Checked = true;
+                }
+                if (button == null)
+                {
+                    form.Close();
+                }
+                else
+                {
+                    Find<Button>(form).First(b => b.Text == button).PerformClick();
+                }
+            };
+            timer.Start();
+            try
+            {
+                return show();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>フォームの中から指定した種類のコントロールを探します。</summary>
+        public static System.Collections.Generic.IEnumerable<C> Find<C>(Control parent) where C : Control
+        {
+            foreach (Control control in parent.Controls)
+            {
+                if (control is C found)
+                {
+                    yield return found;
+                }
+                foreach (C child in Find<C>(control))
+                {
+                    yield return child;
+                }
+            }
+        }
+    }
+}
