@@ -306,11 +306,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                 // key exists.
                 if (arrivalDeviceMap.ContainsKey(serialNo))
                 {
-                    arrivalDeviceMap.Add(serialNo, data);
+                    arrivalDeviceMap[serialNo] = data;
                 }
                 else
                 {
-                    arrivalDeviceMap[serialNo] = data;
+                    arrivalDeviceMap.Add(serialNo, data);
                 }
 
                 // カラカル用Controller開始
@@ -411,9 +411,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
 
                             // PCソフト起動処理
                             string parentDiectory = Path.GetDirectoryName(Application.ExecutablePath); // このアプリケーションのディレクトリを取得する
-                            // Path and option are quoted so spaces survive; e.g. serial ABC gives
-                            // the option "/serial:ABC" with quotes.
-                            string exeName = "\"" + Path.Combine(parentDiectory, AppSettings.ApplicationExeFileName) + "\"";
+                            // The option is quoted so spaces survive; e.g. serial ABC gives the
+                            // option "/serial:ABC" with quotes.
+                            string exeName = Path.Combine(parentDiectory, AppSettings.ApplicationExeFileName);
                             string exeOption = "\"/serial:" + data.SerialNumber + "\"";
                             Logger.Info("PCソフトを起動。コマンド：" + exeName + " " + exeOption);
 

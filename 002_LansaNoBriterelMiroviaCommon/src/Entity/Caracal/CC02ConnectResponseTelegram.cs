@@ -7,6 +7,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
     /// カラカル製品 接続応答(受信)通信データを表現するクラスです。
     /// <para>データ部：レスポンスコード(4) シリアル番号(20) ファームウェアバージョン(4：1バイトずつ 主.副.ビルド.リビジョン)
     /// カラカルネーム(48) 前端面画像位置mm(2) 背面画像位置mm(2)</para>
+    /// <para>結果が0以外の場合、データ部は結果だけです。</para>
     /// </summary>
     [Serializable]
     public class CC02ConnectResponseTelegram : BaseCaracalTelegram
@@ -21,6 +22,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
             int offset = 0 + 8;
             this.ResponseCode = this.GetInt32(bin, offset, CaracalIFConstants.ResponseCodeLength);
             offset += CaracalIFConstants.ResponseCodeLength;
+            if (this.ResponseCode != 0)
+            {
+                return;
+            }
             this.SerialNumber = this.GetString(bin, offset, CaracalIFConstants.SerialNumberLength);
             offset += CaracalIFConstants.SerialNumberLength;
             this.FwVersion = new Version(bin[offset], bin[offset + 1], bin[offset + 2], bin[offset + 3]);

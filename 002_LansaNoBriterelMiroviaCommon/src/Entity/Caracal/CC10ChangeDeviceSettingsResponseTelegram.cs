@@ -6,6 +6,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
     /// <summary>
     /// カラカル製品 本体設定変更応答(受信)通信データを表現するクラスです。変更後の設定を返します。
     /// <para>データ部：本体設定変更結果(4) カラカルネーム(48) 履歴件数(2)</para>
+    /// <para>結果が0以外の場合、データ部は結果だけです。</para>
     /// </summary>
     [Serializable]
     public class CC10ChangeDeviceSettingsResponseTelegram : BaseCaracalTelegram
@@ -20,6 +21,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
             int offset = 0 + 8;
             this.Result = this.GetInt32(bin, offset, CaracalIFConstants.DeviceSettingsResultLength);
             offset += CaracalIFConstants.DeviceSettingsResultLength;
+            if (this.Result != 0)
+            {
+                return;
+            }
             this.DeviceName = this.GetString(bin, offset, CaracalIFConstants.DeviceNameLength);
             offset += CaracalIFConstants.DeviceNameLength;
             this.DataCount = this.GetInt32(bin, offset, CaracalIFConstants.DataSaveCountLength);

@@ -7,6 +7,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
     /// カラカル製品 ネットワーク設定変更応答(受信)通信データを表現するクラスです。変更後の設定を返します。
     /// <para>データ部：結果(4) 設定有効状態(2：0 無効、1 直接入力、3 自動取得) TCPポート番号(2) IPアドレス(4)
     /// サブネットマスク(4) デフォルトゲートウェイ(4)</para>
+    /// <para>結果が0以外の場合、データ部は結果だけです。</para>
     /// </summary>
     [Serializable]
     public class CC12ChangeNetworkSettingsResponseTelegram : BaseCaracalTelegram
@@ -21,6 +22,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
             int offset = 0 + 8;
             this.Result = this.GetInt32(bin, offset, CaracalIFConstants.ResponseCodeLength);
             offset += CaracalIFConstants.ResponseCodeLength;
+            if (this.Result != 0)
+            {
+                return;
+            }
             this.Exchange = this.GetInt32(bin, offset, CaracalIFConstants.NetworkSettingEnabledLength);
             offset += CaracalIFConstants.NetworkSettingEnabledLength;
             this.TcpPortNumber = this.GetInt32(bin, offset, CaracalIFConstants.TcpPortNumberLength);

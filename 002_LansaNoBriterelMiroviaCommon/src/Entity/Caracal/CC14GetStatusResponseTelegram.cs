@@ -8,6 +8,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
     /// <para>データ部：取得コマンド結果(4) ステータス情報(4：StatusInfo* のビット) エラー詳細(4：StatusError* のビット)
     /// 紙詰まり詳細(4：StatusJam* のビット) 保存履歴件数(4) 本体の空き容量(4)
     /// システム日時 年(2) 月(2) 日(2) 時(2) 分(2) 秒(2) ミリ秒(2)</para>
+    /// <para>結果が0以外の場合、データ部は結果だけです。</para>
     /// </summary>
     [Serializable]
     public class CC14GetStatusResponseTelegram : BaseCaracalTelegram
@@ -37,6 +38,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
             int offset = 0 + 8;
             this.Result = this.GetInt32(bin, offset, CaracalIFConstants.GetStatusResultLength);
             offset += CaracalIFConstants.GetStatusResultLength;
+            if (this.Result != 0)
+            {
+                return;
+            }
             this.statusInfo = this.GetInt32(bin, offset, CaracalIFConstants.StatusInfoLength);
             offset += CaracalIFConstants.StatusInfoLength;
             this.errorDetail = this.GetInt32(bin, offset, CaracalIFConstants.ErrorDetailLength);

@@ -8,6 +8,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
     /// カラカル製品 エラーログ取得応答(受信)通信データを表現するクラスです。
     /// <para>データ部：レスポンスコード(4) エラーログ件数(4) 以下を件数分：
     /// 発生日時 年(2) 月(2) 日(2) 時(2) 分(2) 秒(2) ミリ秒(2) エラー詳細(4) 紙詰まり詳細(4)</para>
+    /// <para>結果が0以外の場合、データ部は結果だけです。</para>
     /// <para>1件のエラー詳細か紙詰まり詳細には、いずれか1つのビットが立ちます。</para>
     /// </summary>
     [Serializable]
@@ -34,6 +35,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
             int offset = 0 + 8;
             this.ResponseCode = this.GetInt32(bin, offset, CaracalIFConstants.ResponseCodeLength);
             offset += CaracalIFConstants.ResponseCodeLength;
+            if (this.ResponseCode != 0)
+            {
+                return;
+            }
             int count = this.GetInt32(bin, offset, CaracalIFConstants.ErrorLogCountLength);
             offset += CaracalIFConstants.ErrorLogCountLength;
 

@@ -7,6 +7,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
     /// カラカル製品 名刺画像取得応答(受信)通信データを表現するクラスです。
     /// <para>データ部：レスポンスコード(4) 読み取り日時 年(2) 月(2) 日(2) 時(2) 分(2) 秒(2) ミリ秒(2)
     /// 表面画像データサイズ(4) 裏面画像データサイズ(4) 表面画像データ 裏面画像データ</para>
+    /// <para>結果が0以外の場合、データ部は結果だけです。</para>
     /// </summary>
     public class CC18GetNameCardImageResponseTelegram : BaseCaracalTelegram
     {

@@ -88,7 +88,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 		{
 			try
 			{
-				Application.DoEvents();
+				System.Windows.Forms.Application.DoEvents();
 			}
 			catch (Exception ex)
 			{
@@ -241,9 +241,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 		{
 			try
 			{
-				string directoryName = Path.GetDirectoryName(Application.ExecutablePath);
-				// The path is quoted so a directory containing spaces stays one argument.
-				string text = "\"" + Path.Combine(directoryName, AppSettings.ApplicationExeFileName) + "\"";
+				string directoryName = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+				string text = Path.Combine(directoryName, AppSettings.ApplicationExeFileName);
 				if (!DaemonUtil.IsRunByLoginUser())
 				{
 					Logger.Info("常駐ソフトがログインユーザーによって起動されていません。");

@@ -34,9 +34,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
             if (ApplicationInformation.IsDaemonRunning && icc == null)
             {
                 icc = new IpcClientChannel();
-                // The second argument asks for a secured channel; the daemon's server channel has
-                // to agree, or calls fail and are wrapped as IpcRequestFailed.
-                ChannelServices.RegisterChannel(icc, true);
+                // The second argument asks for a secured channel where the runtime's channel can be
+                // secured; the daemon's server channel has to agree, or calls fail and are wrapped
+                // as IpcRequestFailed.
+                ChannelServices.RegisterChannel(icc, typeof(ISecurableChannel).IsInstanceOfType(icc));
             }
         }
 

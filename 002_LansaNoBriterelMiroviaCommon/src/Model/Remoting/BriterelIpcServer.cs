@@ -75,7 +75,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
             properties.Add("authorizedGroup", "Users");
             isc = new IpcServerChannel(properties, null);
 
-            ChannelServices.RegisterChannel(isc, true);
+            ChannelServices.RegisterChannel(isc, typeof(ISecurableChannel).IsInstanceOfType(isc));
 
             RemotingServices.Marshal(this, "service", typeof(BriterelIpcServer));
         }

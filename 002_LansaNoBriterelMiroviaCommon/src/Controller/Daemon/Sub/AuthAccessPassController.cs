@@ -4,6 +4,7 @@ using LansaNo.Briterel.MiroviaCommon.Constants;
 using LansaNo.Briterel.MiroviaCommon.Model.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
+using LansaNo.Briterel.MiroviaCommon.Model;
 
 namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon.Sub
 {

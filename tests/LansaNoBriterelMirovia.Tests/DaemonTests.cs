@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
+using LansaNo.Briterel.MiroviaCommon.Model;
+using LansaNo.Briterel.MiroviaCommon.Model.Remoting;
+using Xunit;
+
+namespace LansaNo.Briterel.Mirovia.Tests
+{
+    /// <summary>本体の代役と、bin/ から起動した常駐プログラムです。</summary>
+    internal sealed class RunningDaemon : IDisposable
+    {
+        private readonly DeviceStandIn device;
+        private readonly Process daemon;
+        private readonly string[] serialNumbers;
+
+        /// <summary>spec の本体を固定アドレスでデータベースに登録し、常駐プログラムがつなぐのを待ちます。</summary>
+        public RunningDaemon(params string[] specs)
+        {
+            TestSupport.RequireLoopbackOnly();
+            this.device = new DeviceStandIn(8449, specs);
+            this.serialNumbers = Array.ConvertAll(specs, s => s.Split(':')[0]);
+            SystemDatabaseModel.Instance.Initialize();
+            foreach (string spec in specs)
+            {
+                string[] parts = spec.Split(':');
+                SystemDatabaseModel.Instance.InsertDeviceManagementData(new DeviceManagementData
+                {
+                    DeviceId = 3, SerialNumber = parts[0], DeviceName = parts[0], Password = parts.Length > 2 ? parts[2] : "",
+                    FirmwareVersion = "1.0.0.0", StaticIp = "127.0.0.1", StaticPortNumber = int.Parse(parts[1]),
+                });
+            }
+            this.daemon = TestSupport.Start("mono", Path.Combine(TestSupport.Root, "bin", "DNFConnector_daemon.exe"));
+            Assert.True(TestSupport.WaitFor(() => Array.TrueForAll(this.serialNumbers, s =>
+            {
+                DeviceManagementData data = BriterelIpcClient.GetDeviceData(s);
+                return data != null && data.Authenticated;
+            }), 60), "常駐プログラムが本体に接続しません");
+        }
+
+        public void Dispose()
+        {
+            BriterelIpcClient.TerminateDaemonProgram();
+            if (!this.daemon.WaitForExit(20000))
+            {
+                this.daemon.Kill();
+            }
+            foreach (string serialNumber in this.serialNumbers)
+            {
+                SystemDatabaseModel.Instance.DeleteDeviceData(new DeviceManagementData { SerialNumber = serialNumber });
+            }
+            SystemDatabaseModel.Instance.Terminate();
+            this.device.Dispose();
+        }
+    }
+
+    public class DaemonTests
+    {
+        [Fact]
+        public void MainWindowReachesTheDeviceThroughTheDaemon()
+        {
+            using (new RunningDaemon("DNXIPC0001:9201"))
+            {
+                DeviceManagementData listed = BriterelIpcClient.ListDevices().Find(d => d.SerialNumber == "DNXIPC0001");
+                Assert.True(listed.Connected);
+                Assert.Equal("127.0.0.1", listed.IpAddress);
+                Assert.Equal("DNX100 0001", listed.DeviceName);
+
+                Assert.Equal(0, BriterelIpcClient.GetStatus("DNXIPC0001").Result);
+                Assert.Equal(0, BriterelIpcClient.ChangeSystemTime("DNXIPC0001", new DateTime(2030, 1, 2, 3, 4, 5)).Result);
+                Assert.StartsWith("2030/01/02 03:04", BriterelIpcClient.GetStatus("DNXIPC0001").DateTime);
+
+                Assert.Null(BriterelIpcClient.GetStatus("DNXUNKNOWN"));
+            }
+        }
+    }
+}
