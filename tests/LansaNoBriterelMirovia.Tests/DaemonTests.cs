@@ -4,6 +4,7 @@ using System.IO;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Model;
 using LansaNo.Briterel.MiroviaCommon.Model.Remoting;
+using LansaNo.Briterel.MiroviaCommon.Util;
 using Xunit;
 
 namespace LansaNo.Briterel.Mirovia.Tests
@@ -32,11 +33,24 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 });
             }
             this.daemon = TestSupport.Start("mono", Path.Combine(TestSupport.Root, "bin", "DNFConnector_daemon.exe"));
-            Assert.True(TestSupport.WaitFor(() => Array.TrueForAll(this.serialNumbers, s =>
+            // 前の試験の常駐プログラムとの接続が残っている最初の呼び出しは失敗し、次の呼び出しでつなぎ直します。
+            bool connected = TestSupport.WaitFor(() => Array.TrueForAll(this.serialNumbers, s =>
             {
-                DeviceManagementData data = BriterelIpcClient.GetDeviceData(s);
-                return data != null && data.Authenticated;
-            }), 60), "常駐プログラムが本体に接続しません");
+                try
+                {
+                    DeviceManagementData data = BriterelIpcClient.GetDeviceData(s);
+                    return data != null && data.Authenticated;
+                }
+                catch (BriterelException)
+                {
+                    return false;
+                }
+            }), 60);
+            if (!connected)
+            {
+                this.Dispose();
+            }
+            Assert.True(connected, "常駐プログラムが本体に接続しません");
         }
 
         public void Dispose()

@@ -19,6 +19,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
     public class TransferShotDocsController : BaseController
     {
         /// <summary>
+        /// SDNファイル（ZIP）のパスワードです。
+        /// </summary>
+        public const string SdnPassword = "SDN_ARCHIVE_PASSWORD";
+
+        /// <summary>
         /// コンストラクタです。
         /// </summary>
         /// <param name="owner">オーナーフォーム</param>
@@ -35,7 +40,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
             try
             {
                 // パスワード
-                string pass = "SDN_ARCHIVE_PASSWORD";
+                string pass = SdnPassword;
                 if (!ZipFile.CheckZipPassword(filePath, pass))
                 {
                     return ProcessResult.Cancel;
