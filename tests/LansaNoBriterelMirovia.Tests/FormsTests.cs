@@ -126,6 +126,54 @@ namespace LansaNo.Briterel.Mirovia.Tests
             }
         }
 
+        /// <summary>
+        /// 表示された画面を順に操作します。各手順は、最前面の画面が match に合ったときに1回だけ実行し、
+        /// その画面が閉じるか隠れるまで次の手順を待ちます。
+        /// </summary>
+        public static T Script<T>(Func<T> show, params (Func<Form, bool> match, Action<Form> act)[] steps)
+        {
+            int next = 0;
+            Form acted = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (acted != null && acted.Visible && !acted.IsDisposed)
+                {
+                    return;
+                }
+                acted = null;
+                if (next < steps.Length && form != null && steps[next].match(form))
+                {
+                    acted = form;
+                    steps[next++].act(form);
+                }
+            };
+            timer.Start();
+            try
+            {
+                T result = show();
+                Assert.Equal(steps.Length, next);
+                return result;
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+
+        /// <summary>画面の非公開のコントロールを名前で取得します。</summary>
+        public static C Field<C>(Form form, string name)
+        {
+            return (C)form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>画面のボタンを押します。</summary>
+        public static void Click(Form form, string text)
+        {
+            Find<Button>(form).First(b => b.Text == text).PerformClick();
+        }
+
         /// <summary>フォームの中から指定した種類のコントロールを探します。</summary>
         public static System.Collections.Generic.IEnumerable<C> Find<C>(Control parent) where C : Control
         {

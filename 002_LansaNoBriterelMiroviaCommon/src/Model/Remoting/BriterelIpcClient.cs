@@ -33,7 +33,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
         {
             if (ApplicationInformation.IsDaemonRunning && icc == null)
             {
-                icc = new IpcClientChannel();
+                // The name is the framework's default for a client channel; it is given here so that
+                // runtimes that name client and server channels alike can register both in the daemon.
+                icc = new IpcClientChannel(new System.Collections.Hashtable { { "name", "ipc client" } }, null);
                 // The second argument asks for a secured channel where the runtime's channel can be
                 // secured; the daemon's server channel has to agree, or calls fail and are wrapped
                 // as IpcRequestFailed.
