@@ -254,7 +254,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
                     return ProcessResult.Cancel;
                 }
 
-                string launchPath = "\"" + MiroviaUtility.LaunchPath + "\"";
+                string launchPath = MiroviaUtility.LaunchPath;
                 // 一度に5ファイル以上、ドキュメント整理PROに取り込むと、エラーが発生するので、
                 // 5ファイルを超えた場合には、5ファイルづつドキュメント整理PROに取り込む
                 for (int imagePathIndex = 0; imagePathIndex < imagePathList.Count; imagePathIndex += 5)

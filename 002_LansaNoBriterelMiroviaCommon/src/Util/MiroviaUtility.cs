@@ -4,7 +4,7 @@ using System.IO;
 namespace LansaNo.Briterel.MiroviaCommon.Util
 {
     /// <summary>
-    /// 名刺を登録する文書整理ソフト（やさしく名刺ファイリングPRO）を扱うクラスです。
+    /// 名刺を登録する文書整理ソフト（ドキュメント整理PRO）を扱うクラスです。
     /// </summary>
     public static class MiroviaUtility
     {
