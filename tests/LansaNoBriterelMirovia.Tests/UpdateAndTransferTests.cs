@@ -19,12 +19,13 @@ namespace LansaNo.Briterel.Mirovia.Tests
     {
         private readonly System.Diagnostics.Process process;
 
-        /// <summary>product は PARTNUM:VERSION[:FILE] です。</summary>
+        /// <summary>product は版数ファイルの1行（PARTNUM VERSION [FILE]）です。</summary>
         public UpdateServerStandIn(params string[] products)
         {
             TestSupport.RequireLoopbackOnly();
-            this.process = TestSupport.Start("python3", Path.Combine(TestSupport.Root, "stubs", "update-server")
-                + string.Concat(products.Select(p => " --product " + p)));
+            string versions = Path.GetTempFileName();
+            File.WriteAllLines(versions, products);
+            this.process = TestSupport.Start("python3", Path.Combine(TestSupport.Root, "stubs", "update-server") + " " + versions);
             Assert.True(TestSupport.WaitFor(() =>
             {
                 try
@@ -65,7 +66,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
         {
             string firmware = Path.Combine(Path.GetTempPath(), "dnx100_1.2.0.0.bin");
             File.WriteAllText(firmware, "DNX100 firmware 1.2.0.0");
-            using (new UpdateServerStandIn("DNF1:" + VersionUtil.CurrentVersionR, "DNX100:1.2.0.0:" + firmware))
+            using (new UpdateServerStandIn("DNF1 " + VersionUtil.CurrentVersionR, "DNX100 1.2.0.0 " + firmware))
             using (new RunningDaemon("DNXUPDT0001:9501"))
             using (var form = new Form())
             {
