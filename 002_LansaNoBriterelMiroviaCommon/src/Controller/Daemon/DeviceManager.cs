@@ -412,7 +412,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                             // PCソフト起動処理
                             string parentDiectory = Path.GetDirectoryName(Application.ExecutablePath); // このアプリケーションのディレクトリを取得する
                             // The option is quoted so spaces survive; e.g. serial ABC gives the
-                            // option "/serial:ABC" with quotes.
+                            // option "/serial:ABC" with quotes. As one command line, the path is
+                            // quoted too.
                             string exeName = Path.Combine(parentDiectory, AppSettings.ApplicationExeFileName);
                             string exeOption = "\"/serial:" + data.SerialNumber + "\"";
                             Logger.Info("PCソフトを起動。コマンド：" + exeName + " " + exeOption);
@@ -423,7 +424,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                             {
                                 Logger.Info("常駐ソフトがログインユーザーによって起動されていません。");
                                 Logger.Info("ログインユーザーアカウントでの起動を試行します。");
-                                if (DaemonUtil.RunAsLoginUser(exeName + " " + exeOption))
+                                if (DaemonUtil.RunAsLoginUser("\"" + exeName + "\" " + exeOption))
                                 {
                                     Logger.Info("ログインユーザーアカウントでの起動に成功しました。");
                                 }

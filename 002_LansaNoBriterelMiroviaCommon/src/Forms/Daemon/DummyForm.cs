@@ -250,7 +250,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					// If the resident process was not started by the logged-in user, the main
 					// application is started as that user. Failing that, it falls back to this
 					// process's own account.
-					if (DaemonUtil.RunAsLoginUser(text))
+					if (DaemonUtil.RunAsLoginUser("\"" + text + "\""))
 					{
 						Logger.Info("ログインユーザーアカウントでの起動に成功しました。");
 					}
