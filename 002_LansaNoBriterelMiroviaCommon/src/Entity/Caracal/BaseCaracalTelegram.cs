@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 
 namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
 {
@@ -209,6 +210,14 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         {
             return string.Format("{0}.{1}.{2}.{3}", buf[offset], buf[offset + 1], buf[offset + 2], buf[offset + 3]);
         }
+
+        /// <summary>
+        /// システム日時（年、月、日、時、分、秒、ミリ秒）のバイト数です。
+        /// </summary>
+        public const int SystemTimeLength = CaracalIFConstants.SystemTimeYearLength + CaracalIFConstants.SystemTimeMonthLength
+            + CaracalIFConstants.SystemTimeDayLength + CaracalIFConstants.SystemTimeHourLength
+            + CaracalIFConstants.SystemTimeMinuteLength + CaracalIFConstants.SystemTimeSecondLength
+            + CaracalIFConstants.SystemTimeMilliSecondLength;
 
         /// <summary>
         /// バイナリデータ（年、月、日、時、分、秒、ミリ秒 各2バイト）から日時へ変換します。

@@ -15,10 +15,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         {
             this.CommandId = "CC";
             this.CommandNumber = "07";
-            this.DataSize = CaracalIFConstants.SystemTimeYearLength + CaracalIFConstants.SystemTimeMonthLength
-                + CaracalIFConstants.SystemTimeDayLength + CaracalIFConstants.SystemTimeHourLength
-                + CaracalIFConstants.SystemTimeMinuteLength + CaracalIFConstants.SystemTimeSecondLength
-                + CaracalIFConstants.SystemTimeMilliSecondLength;
+            this.DataSize = SystemTimeLength;
         }
 
         /// <summary>

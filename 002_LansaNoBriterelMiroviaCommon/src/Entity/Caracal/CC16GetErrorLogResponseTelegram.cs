@@ -17,7 +17,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <summary>
         /// エラーログ1件のバイト数です。
         /// </summary>
-        public const int ErrorLogLength = 14 + CaracalIFConstants.ErrorDetailLength + CaracalIFConstants.JamDetailLength;
+        public const int ErrorLogLength = SystemTimeLength + CaracalIFConstants.ErrorDetailLength + CaracalIFConstants.JamDetailLength;
 
         /// <summary>
         /// エラーログの一覧です。
@@ -46,8 +46,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
             for (int i = 0; i < count; i++)
             {
                 DateTime errorTime = this.GetDateTime(bin, offset);
-                int errorDetail = this.GetInt32(bin, offset + 14, CaracalIFConstants.ErrorDetailLength);
-                int jamDetail = this.GetInt32(bin, offset + 14 + CaracalIFConstants.ErrorDetailLength, CaracalIFConstants.JamDetailLength);
+                int errorDetail = this.GetInt32(bin, offset + SystemTimeLength, CaracalIFConstants.ErrorDetailLength);
+                int jamDetail = this.GetInt32(bin, offset + SystemTimeLength + CaracalIFConstants.ErrorDetailLength, CaracalIFConstants.JamDetailLength);
                 offset += ErrorLogLength;
 
                 var errorData = new CaracalErrorData(ToStatus(errorDetail, jamDetail));

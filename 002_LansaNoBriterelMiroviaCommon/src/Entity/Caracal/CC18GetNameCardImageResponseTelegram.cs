@@ -26,7 +26,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
                 return;
             }
             this.DateTime = this.GetDateTime(bin, offset).ToString("yyyyMMdd_HHmmss");
-            offset += 14;
+            offset += SystemTimeLength;
             int frontSize = this.GetInt32(bin, offset, CaracalIFConstants.FrontImageDataSizeLength);
             offset += CaracalIFConstants.FrontImageDataSizeLength;
             int backSize = this.GetInt32(bin, offset, CaracalIFConstants.BackImageDataSizeLength);
