@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Ionic.Zip;
 using LansaNo.Briterel.MiroviaCommon.Controller;
 using LansaNo.Briterel.MiroviaCommon.Forms.Common;
+using LansaNo.Briterel.MiroviaCommon.Util;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
 
 namespace LansaNo.Briterel.MiroviaCommon.Module
@@ -56,11 +57,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Module
                         using (var stream = new MemoryStream())
                         {
                             entry.Extract(stream);
-                            stream.Position = 0;
-                            using (Image image = Image.FromStream(stream))
-                            {
-                                this.imagePanel.Controls.Add(new PictureBox { Image = new Bitmap(image), SizeMode = PictureBoxSizeMode.Zoom, Size = new Size(360, 240) });
-                            }
+                            this.imagePanel.Controls.Add(new PictureBox { Image = ImageUtility.FromBinaryNoRotate(stream.ToArray()), SizeMode = PictureBoxSizeMode.Zoom, Size = new Size(360, 240) });
                         }
                     }
                 }
