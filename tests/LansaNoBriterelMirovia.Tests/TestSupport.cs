@@ -59,6 +59,22 @@ namespace LansaNo.Briterel.Mirovia.Tests
             return true;
         }
 
+        /// <summary>127.0.0.1 の TCP ポートが接続を受け付けるかを返します。</summary>
+        public static bool CanConnect(int port)
+        {
+            try
+            {
+                using (var client = new TcpClient("127.0.0.1", port))
+                {
+                    return true;
+                }
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
         /// <summary>試験用の名刺画像を作ります。</summary>
         public static string CreateCardImage(string name)
         {
@@ -85,22 +101,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
             foreach (string spec in specs)
             {
                 int port = int.Parse(spec.Split(':')[1]);
-                Assert.True(TestSupport.WaitFor(() => CanConnect(port), 10), "本体の代役が起動しません");
-            }
-        }
-
-        private static bool CanConnect(int port)
-        {
-            try
-            {
-                using (var client = new TcpClient("127.0.0.1", port))
-                {
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
+                Assert.True(TestSupport.WaitFor(() => TestSupport.CanConnect(port), 10), "本体の代役が起動しません");
             }
         }
 

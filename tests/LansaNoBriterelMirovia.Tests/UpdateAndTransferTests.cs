@@ -26,20 +26,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
             string versions = Path.GetTempFileName();
             File.WriteAllLines(versions, products);
             this.process = TestSupport.Start("python3", Path.Combine(TestSupport.Root, "stubs", "update-server") + " " + versions);
-            Assert.True(TestSupport.WaitFor(() =>
-            {
-                try
-                {
-                    using (new System.Net.Sockets.TcpClient("127.0.0.1", 80))
-                    {
-                        return true;
-                    }
-                }
-                catch (System.Net.Sockets.SocketException)
-                {
-                    return false;
-                }
-            }, 10), "更新サーバの代役が起動しません");
+            Assert.True(TestSupport.WaitFor(() => TestSupport.CanConnect(80), 10), "更新サーバの代役が起動しません");
         }
 
         public void Dispose()
