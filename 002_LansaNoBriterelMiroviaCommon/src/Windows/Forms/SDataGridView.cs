@@ -412,6 +412,30 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
             base.OnCellValueChanged(e);
         }
 
+        /// <summary>
+        /// IgnoreMouseDownError が設定されていれば、マウスボタンを押したときのエラーを無視します。
+        /// 一覧を読み直して現在位置を行の数に収めてから、押された行を選び直します。
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            try
+            {
+                base.OnMouseDown(e);
+            }
+            catch (System.Exception)
+            {
+                if (!this.ignoreMouseDownError)
+                {
+                    throw;
+                }
+                if (this.DataSource != null)
+                {
+                    ((CurrencyManager)this.BindingContext[this.DataSource, this.DataMember]).Refresh();
+                    base.OnMouseDown(e);
+                }
+            }
+        }
+
         private System.ComponentModel.IContainer components;
 
         protected override void Dispose(bool disposing)
