@@ -29,7 +29,11 @@ namespace LansaNo.Briterel.MiroviaDaemon
             // ログ初期化
             Logger.Initialize(FileNameConstants.DaemonLogFilePath);
 
-            // 二重起動防止
+            // 二重起動防止（名前付きミューテックスをプロセス間で共有しない環境では、実行中の常駐プログラムを見ます。）
+            if (ApplicationInformation.IsDaemonRunning)
+            {
+                return;
+            }
             using (Mutex mutex = new Mutex(false, AppSettings.DaemonMutexName))
             {
                 if (!mutex.WaitOne(0, false))
