@@ -102,7 +102,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
                         }));
                 }
                 Assert.Contains("取得できませんでした", shown);
-                Assert.Contains("すべて最新のバージョンです。", shown);
+                Assert.Contains("取得できなかったバージョンがあります。", shown);
 
                 // 起動時の自動確認はログに残すだけで、利用者が求めた確認は画面で知らせます。
                 Assert.Equal(ProcessResult.Fail, Ui.Script(() => new ApplicationController(form).ConfirmSoftwareUpdate(VersionCheckMode.Auto)));

@@ -25,6 +25,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Application
         private bool hasNewVersion;
 
         /// <summary>
+        /// 取得できなかったバージョンがあったかどうかです。
+        /// </summary>
+        private bool hasUnknownVersion;
+
+        /// <summary>
         /// 初期化処理
         /// </summary>
         public VersionCheckResultPopup()
@@ -67,7 +72,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Application
             }
             this.rowCount++;
             this.hasNewVersion |= isNew;
-            this.messageLabel.Text = this.hasNewVersion ? "新しいバージョンがあります。" : "すべて最新のバージョンです。";
+            this.hasUnknownVersion |= !found;
+            this.messageLabel.Text = this.hasNewVersion ? "新しいバージョンがあります。"
+                : this.hasUnknownVersion ? "取得できなかったバージョンがあります。" : "すべて最新のバージョンです。";
         }
 
         #region Windows フォーム デザイナで生成されたコード
