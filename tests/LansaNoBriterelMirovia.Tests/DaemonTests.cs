@@ -12,6 +12,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
     /// <summary>本体の代役と、bin/ から起動した常駐プログラムです。</summary>
     internal sealed class RunningDaemon : IDisposable
     {
+        private readonly Process tray;
         private readonly DeviceStandIn device;
         private readonly Process daemon;
         private readonly string[] serialNumbers;
@@ -20,6 +21,8 @@ namespace LansaNo.Briterel.Mirovia.Tests
         public RunningDaemon(params string[] specs)
         {
             TestSupport.RequireLoopbackOnly();
+            // 常駐プログラムのアイコンを置くタスクトレイです。
+            this.tray = TestSupport.Start("trayer", "--edge top");
             this.device = new DeviceStandIn(8449, specs);
             this.serialNumbers = Array.ConvertAll(specs, s => s.Split(':')[0]);
             SystemDatabaseModel.Instance.Initialize();
@@ -56,7 +59,8 @@ namespace LansaNo.Briterel.Mirovia.Tests
         public void Dispose()
         {
             BriterelIpcClient.TerminateDaemonProgram();
-            if (!this.daemon.WaitForExit(20000))
+            bool exited = this.daemon.WaitForExit(20000);
+            if (!exited)
             {
                 this.daemon.Kill();
             }
@@ -66,6 +70,10 @@ namespace LansaNo.Briterel.Mirovia.Tests
             }
             SystemDatabaseModel.Instance.Terminate();
             this.device.Dispose();
+            this.tray.Kill();
+            this.tray.WaitForExit();
+            // 終了の指示を受けた常駐プログラムは、自分で終了コード 0 で終わります。
+            Assert.True(exited && this.daemon.ExitCode == 0, "常駐プログラムが終了コード 0 で終わりません");
         }
     }
 
@@ -86,6 +94,20 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 Assert.StartsWith("2030/01/02 03:04", BriterelIpcClient.GetStatus("DNXIPC0001").DateTime);
 
                 Assert.Null(BriterelIpcClient.GetStatus("DNXUNKNOWN"));
+            }
+        }
+
+        [Fact]
+        public void SecondDaemonEndsAtOnceWhileOneServes()
+        {
+            using (new RunningDaemon("DNXIPC0002:9202"))
+            {
+                string processId = File.ReadAllText(ApplicationInformation.DaemonProcessIdFilePath);
+                Process second = TestSupport.Start("mono", Path.Combine(TestSupport.Root, "bin", "DNFConnector_daemon.exe"));
+                Assert.True(second.WaitForExit(20000), "2つ目の常駐プログラムが終わりません");
+                Assert.Equal(0, second.ExitCode);
+                Assert.Equal(processId, File.ReadAllText(ApplicationInformation.DaemonProcessIdFilePath));
+                Assert.Equal(0, BriterelIpcClient.GetStatus("DNXIPC0002").Result);
             }
         }
     }

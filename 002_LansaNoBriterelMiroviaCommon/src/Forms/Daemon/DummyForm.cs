@@ -82,6 +82,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 
 		private void DummyForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			// タスクトレイのアイコンは、フォームより先に消します。
+			this.notifyIcon.Visible = false;
 		}
 
 		private void DummyForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -286,6 +288,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 
 		public bool ChangeCaracalStatus()
 		{
+			// タスクトレイのアイコンは、それを描く UI スレッドで変えます（フォームが閉じた後はそのまま変えます）。
+			if (base.InvokeRequired && base.IsHandleCreated)
+			{
+				base.BeginInvoke(new Func<bool>(this.ChangeCaracalStatus));
+				return false;
+			}
 			// LockObject is static, so it serializes against every DummyForm, including the timer
 			// tick.
 			lock (DummyForm.LockObject)
