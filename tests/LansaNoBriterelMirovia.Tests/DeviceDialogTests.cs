@@ -1,11 +1,15 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using LansaNo.Briterel.MiroviaCommon.Constants;
 using LansaNo.Briterel.MiroviaCommon.Controller;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Forms.Device;
 using LansaNo.Briterel.MiroviaCommon.Model;
+using LansaNo.Briterel.MiroviaCommon.Model.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Model.Remoting;
 using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
@@ -108,6 +112,74 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 Assert.Equal(ProcessResult.Success, result);
                 Assert.Equal("127.0.0.9", BriterelIpcClient.GetNetworkSettings("DNXPROP0004").Ipv4);
                 Assert.Equal("127.0.0.9", SystemDatabaseModel.Instance.GetDeviceManagement("DNXPROP0004").StaticIp);
+            }
+        }
+
+        [Fact]
+        public void FirmwareUpdateFromAFileIsRefusedWhileImagesWaitAndOtherwiseReachesTheDevice()
+        {
+            string firmware = Path.Combine(Path.GetTempPath(), "dnx100_1.3.0.0.bin");
+            File.WriteAllText(firmware, "DNX100 firmware 1.3.0.0");
+            using (new RunningDaemon("DNXFIRM0001:9411::" + TestSupport.CreateCardImage("firmware-card"), "DNXFIRM0002:9412"))
+            using (var form = new Form())
+            {
+                form.Show();
+                var controller = new CaracalDeviceController(form);
+                string[] refused = null;
+                Ui.Script(() => controller.ManualUpdateFirmware(BriterelIpcClient.GetDeviceData("DNXFIRM0001")),
+                    (f => f.Text == "アップデートファイルを選択", f => Ui.ChooseFile(f, firmware)),
+                    (f => f.Text == "", f =>
+                    {
+                        refused = Ui.Find<Label>(f).Select(l => l.Text).ToArray();
+                        Ui.Click(f, "O　K");
+                    }));
+                Assert.Contains(refused, t => t.Contains("未取得の画像があるため"));
+                Assert.Equal("1.0.0.0", BriterelIpcClient.GetDeviceData("DNXFIRM0001").FirmwareVersion);
+
+                Assert.Equal(ProcessResult.Success, Ui.Script(() => controller.ManualUpdateFirmware(BriterelIpcClient.GetDeviceData("DNXFIRM0002")),
+                    (f => f.Text == "アップデートファイルを選択", f => Ui.ChooseFile(f, firmware)),
+                    (f => Ui.Find<Label>(f).Any(l => l.Text == "DNX100のアップデートが完了しました。"), f => Ui.Click(f, "O　K"))));
+                Assert.Equal("1.3.0.0", BriterelIpcClient.GetDeviceData("DNXFIRM0002").FirmwareVersion);
+            }
+        }
+
+        [Fact]
+        public void ErrorLogExportWritesTheDevicesLogToTheChosenFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            using (new RunningDaemon("DNXPROP0005:9405"))
+            using (var form = new Form())
+            {
+                var panel = new CaracalErrorLogPanel { DeviceData = BriterelIpcClient.GetDeviceData("DNXPROP0005") };
+                form.Controls.Add(panel);
+                form.Show();
+                panel.LoadData();
+                Ui.Script(() => typeof(CaracalErrorLogPanel).GetMethod("saveButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, EventArgs.Empty }),
+                    (f => f.Text == "ログを保存", f => Ui.ChooseFile(f, file)),
+                    (f => Ui.Find<Button>(f).Any(b => b.Text == "フォルダを開く"), f => Ui.Click(f, "O　K")));
+            }
+            string text = File.ReadAllText(file, Encoding.GetEncoding("Shift_JIS"));
+            Assert.Contains("【DNX100 - エラーログCSV】", text);
+            Assert.Contains("名刺送りローラーカバーが開いています", text);
+        }
+
+        [Fact]
+        public void InitializeAsksFirstThenResetsTheDeviceAndForgetsIt()
+        {
+            using (new RunningDaemon("DNXPROP0006:9406:abcd"))
+            {
+                DeviceManagementData device = BriterelIpcClient.GetDeviceData("DNXPROP0006");
+                var controller = new CaracalDeviceController(null);
+                Assert.Equal(ProcessResult.Cancel, Ui.Script(() => controller.InitializeDevice(device), (f => f.Text == "", f => Ui.Click(f, "いいえ"))));
+                Assert.NotNull(SystemDatabaseModel.Instance.GetDeviceManagement("DNXPROP0006"));
+
+                Assert.Equal(ProcessResult.Success, Ui.Script(() => controller.InitializeDevice(device), (f => f.Text == "", f => Ui.Click(f, "はい"))));
+                Assert.Null(SystemDatabaseModel.Instance.GetDeviceManagement("DNXPROP0006"));
+                // 工場出荷時に戻った本体は、アクセスパスなしで認証します。
+                var link = new CaracalTcpIF("DNXPROP0006", "127.0.0.1", 9406);
+                link.Connect();
+                Assert.Equal(0, link.AuthAccessPass("").AuthResult);
+                link.Disconnect();
             }
         }
 

@@ -174,6 +174,13 @@ namespace LansaNo.Briterel.Mirovia.Tests
             Find<Button>(form).First(b => b.Text == text).PerformClick();
         }
 
+        /// <summary>ファイルを開く・保存する画面（Mono の FileDialog）でファイルを選びます。</summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            Find<ComboBox>(dialog).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            Find<Button>(dialog).First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
         /// <summary>フォームの中から指定した種類のコントロールを探します。</summary>
         public static System.Collections.Generic.IEnumerable<C> Find<C>(Control parent) where C : Control
         {

@@ -37,14 +37,14 @@ namespace LansaNo.Briterel.Mirovia.Tests
         /// <summary>プログラムを起動します。</summary>
         public static Process Start(string fileName, string arguments)
         {
-            var info = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, RedirectStandardError = true };
+            var info = new ProcessStartInfo(fileName, arguments) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardError = true };
             Process process = Process.Start(info);
             process.ErrorDataReceived += (sender, e) => { };
             process.BeginErrorReadLine();
             return process;
         }
 
-        /// <summary>条件が満たされるまで待ちます。</summary>
+        /// <summary>条件が満たされるまで、この試験のスレッドの画面のメッセージを処理しながら待ちます。</summary>
         public static bool WaitFor(Func<bool> condition, int seconds)
         {
             DateTime limit = DateTime.Now.AddSeconds(seconds);
@@ -55,6 +55,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
                     return false;
                 }
                 Thread.Sleep(200);
+                System.Windows.Forms.Application.DoEvents();
             }
             return true;
         }
@@ -103,6 +104,13 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 int port = int.Parse(spec.Split(':')[1]);
                 Assert.True(TestSupport.WaitFor(() => TestSupport.CanConnect(port), 10), "本体の代役が起動しません");
             }
+        }
+
+        /// <summary>本体の異常を設定します。line は「SERIAL [ERROR ...]」です（SERIAL だけで解除します）。</summary>
+        public void SetErrors(string line)
+        {
+            this.process.StandardInput.WriteLine(line);
+            this.process.StandardInput.Flush();
         }
 
         public void Dispose()

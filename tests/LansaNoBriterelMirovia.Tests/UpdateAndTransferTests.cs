@@ -112,7 +112,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
         }
 
         /// <summary>ShotDocs フォルダに画像を入れた SDN ファイルを作ります。</summary>
-        private static string CreateSdnFile(string password, params string[] images)
+        internal static string CreateSdnFile(string password, params string[] images)
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".sdn");
             using (var zip = new ZipFile())
@@ -131,7 +131,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
         [Fact]
         public void DroppedShotDocsFileIsRegisteredWithTheDocumentProgram()
         {
-            // 試験の設定ファイルの MiroviaLaunchPath は stubs/document-program を指します。
+            // 試験の設定ファイルの MiroviaLaunchPath は、出力フォルダに写した stubs/document-program を指します。
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("DOCUMENT_PROGRAM_FOLDER", folder);
             string sdn = CreateSdnFile(TransferShotDocsController.SdnPassword, TestSupport.CreateCardImage("shotdocs1"), TestSupport.CreateCardImage("shotdocs2"));
