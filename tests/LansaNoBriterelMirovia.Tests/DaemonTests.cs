@@ -260,6 +260,9 @@ namespace LansaNo.Briterel.Mirovia.Tests
             // 記憶したアクセスパスが本体と合わない本体です。
             SystemDatabaseModel.Instance.Initialize();
             RunningDaemon.Register("DNXRECV0001:9604:");
+            // 共通設定の画像一時保存先です。
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            CommonSettings.ImageSaveDirPath = folder;
             SystemDatabaseModel.Instance.Terminate();
             // 文書整理ソフト（試験の出力フォルダの写し）を取り除いて、インストールされていない場合にします。
             string program = MiroviaUtility.LaunchPath;
@@ -289,7 +292,6 @@ namespace LansaNo.Briterel.Mirovia.Tests
                     Assert.True(device.Authenticated);
                     Assert.Equal(ProcessResult.Success, controller.GetScannedImage(device));
 
-                    string folder = CommonSettings.ImageSaveDirPath;
                     Ui.Script(() => TestSupport.WaitFor(() => Directory.Exists(folder) && Directory.GetFiles(folder, "DNXRECV0001_*.jpg").Length == 4, 30),
                         (f => Ui.Find<Label>(f).Any(l => l.Text.Contains("画像一時保存先")), f => Ui.Click(f, "O　K")));
                     // 2枚の名刺の表と裏です。
@@ -299,6 +301,9 @@ namespace LansaNo.Briterel.Mirovia.Tests
             finally
             {
                 File.Move(program + ".removed", program);
+                SystemDatabaseModel.Instance.Initialize();
+                SystemDatabaseModel.Instance.SetCommonSettingsValue("ImageSaveDirPath", "");
+                SystemDatabaseModel.Instance.Terminate();
             }
         }
 
