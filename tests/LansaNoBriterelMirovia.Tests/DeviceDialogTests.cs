@@ -96,7 +96,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
         [Fact]
         public void NetworkChangeReachesTheDeviceAndTheDatabase()
         {
-            using (new RunningDaemon("DNXPROP0004:9404"))
+            using (var daemon = new RunningDaemon("DNXPROP0004:9404"))
             {
                 DeviceManagementData device = BriterelIpcClient.GetDeviceData("DNXPROP0004");
                 ProcessResult result = Ui.Script(() => new CaracalDeviceController(null).EditNetworkSettings(device),
@@ -111,6 +111,18 @@ namespace LansaNo.Briterel.Mirovia.Tests
 
                 Assert.Equal(ProcessResult.Success, result);
                 Assert.Equal("127.0.0.9", BriterelIpcClient.GetNetworkSettings("DNXPROP0004").Ipv4);
+                Assert.Equal("127.0.0.9", SystemDatabaseModel.Instance.GetDeviceManagement("DNXPROP0004").StaticIp);
+
+                // 本体に届かなかった変更は、データベースに残しません。
+                result = Ui.Script(() => new CaracalDeviceController(null).EditNetworkSettings(BriterelIpcClient.GetDeviceData("DNXPROP0004")),
+                    (f => Is<CaracalNetworkSettingsPopup>(f) && Ui.Field<STextBox>(f, "ip4TextBox").Text == "9", f =>
+                    {
+                        Ui.Field<STextBox>(f, "ip4TextBox").Text = "8";
+                        daemon.Device.Dispose();
+                        Ui.Click(f, "O　K");
+                    }),
+                    (f => f.Text == "", f => Ui.Click(f, "O　K")));
+                Assert.Equal(ProcessResult.Fail, result);
                 Assert.Equal("127.0.0.9", SystemDatabaseModel.Instance.GetDeviceManagement("DNXPROP0004").StaticIp);
             }
         }
@@ -128,7 +140,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 string[] refused = null;
                 Ui.Script(() => controller.ManualUpdateFirmware(BriterelIpcClient.GetDeviceData("DNXFIRM0001")),
                     (f => f.Text == "アップデートファイルを選択", f => Ui.ChooseFile(f, firmware)),
-                    (f => f.Text == "", f =>
+                    (f => Ui.Find<Button>(f).Any(b => b.Text == "O　K"), f =>
                     {
                         refused = Ui.Find<Label>(f).Select(l => l.Text).ToArray();
                         Ui.Click(f, "O　K");
@@ -140,6 +152,19 @@ namespace LansaNo.Briterel.Mirovia.Tests
                     (f => f.Text == "アップデートファイルを選択", f => Ui.ChooseFile(f, firmware)),
                     (f => Ui.Find<Label>(f).Any(l => l.Text == "DNX100のアップデートが完了しました。"), f => Ui.Click(f, "O　K"))));
                 Assert.Equal("1.3.0.0", BriterelIpcClient.GetDeviceData("DNXFIRM0002").FirmwareVersion);
+
+                // 本体が断ったファイルの知らせは、メイン画面のスレッドで表示します。
+                string broken = Path.Combine(Path.GetTempPath(), "dnx100_broken.bin");
+                File.WriteAllText(broken, "DNX100 firmware");
+                bool onMainThread = false;
+                Ui.Script(() => controller.ManualUpdateFirmware(BriterelIpcClient.GetDeviceData("DNXFIRM0002")),
+                    (f => f.Text == "アップデートファイルを選択", f => Ui.ChooseFile(f, broken)),
+                    (f => Ui.Find<Button>(f).Any(b => b.Text == "O　K"), f =>
+                    {
+                        onMainThread = !f.InvokeRequired;
+                        Ui.Click(f, "O　K");
+                    }));
+                Assert.True(onMainThread);
             }
         }
 

@@ -100,6 +100,11 @@ namespace LansaNo.Briterel.Mirovia.Tests
                             shown = Labels(f);
                             Ui.Click(f, "閉じる");
                         }));
+
+                    // 起動時の自動確認は、どの版も取得できなかった場合も終わります。
+                    var auto = System.Threading.Tasks.Task.Run(() => new ApplicationController(form).ConfirmSoftwareUpdate(VersionCheckMode.Auto));
+                    Assert.True(auto.Wait(30000), "起動時の自動確認が終わりません");
+                    Assert.Equal(ProcessResult.Success, auto.Result);
                 }
                 Assert.Contains("取得できませんでした", shown);
                 Assert.Contains("取得できなかったバージョンがあります。", shown);

@@ -174,6 +174,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
                     else // ユーザmaual依頼以外(起動時自動)
                     {
                         // チェック結果を確認して，新しいバージョンがあればフォームを表示
+                        popupResult = DialogResult.Cancel;
                         foreach (VersionCheckData crntCheckData in versionCheckList)
                         {
                             if (crntCheckData.Result == AppSettings.VersionCheckResultSuccess)
@@ -184,7 +185,6 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
                                     popupResult = ShowUpdatePopup(versionCheckList);
                                     break;//新Version有り
                                 }
-                                popupResult = DialogResult.Cancel;
                             }
                         }
                     }
@@ -309,7 +309,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
             string fileName;
             if (!versionCheckData.Url.EndsWith("/") && versionCheckData.Url.Contains("/"))
             {
-                fileName = versionCheckData.Url;
+                fileName = new Uri(versionCheckData.Url).AbsolutePath;
                 fileName = fileName.Substring(fileName.LastIndexOf('/') + 1);
             }
             else
@@ -350,6 +350,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
 
             // 3分待機してDNX100が起動したことを確認する
             DateTime now = DateTime.Now;
+            // 再起動のため一覧から一度外れたかどうか
+            bool restarted = false;
             while ((DateTime.Now - now).TotalMilliseconds < 180000)
             {
                 System.Threading.Thread.Sleep(500);
@@ -378,11 +380,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
                     }
                 }
 
-                if (found)
+                if (found && restarted)
                 {
-                    // ファームウェアのバージョンを一致させられなかった
+                    // 再起動後もファームウェアのバージョンを一致させられなかった
                     break;
                 }
+                restarted = restarted || !found;
             }
 
             // タイムアウトした場合もここでエラーを通知する

@@ -193,8 +193,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
               }
             }
           }
-          // When protection is turned off, newPassword is whatever the dialog's field holds, and
-          // that value is sent as is.
+          // When protection is turned off, the dialog gives an empty newPassword, which clears the
+          // access pass.
           return this.EditPassword(deviceData, newPassword);
         }
 
@@ -326,20 +326,6 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
                                             f.InputSubnetMask,
                                             f.InputDefaultGateway);
 
-          if (f.InputIpAddress == "0.0.0.0") {
-            deviceData.StaticIp = "";
-          } else if (!string.IsNullOrEmpty(deviceData.StaticIp)) {
-            deviceData.StaticIp = f.InputIpAddress;
-          }
-
-          // The local record is saved before the response is checked, so the entered port and IP
-          // are kept even when the device rejected the change or the request failed.
-          deviceData.StaticPortNumber = f.InputPortNumber;
-
-          var dataModel = SystemDatabaseModel.Instance;
-          dataModel.UpdateDeviceManagementData(deviceData);
-
-
           if (responseTelegram == null) {
             throw new BriterelException(BriterelErrorCode.CommunicationError,
                                         "ネットワーク設定変更要求(変更)の送信に失敗");
@@ -350,6 +336,19 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
                                                 "11");
             return ProcessResult.Fail;
           }
+
+          if (f.InputIpAddress == "0.0.0.0") {
+            deviceData.StaticIp = "";
+          } else if (!string.IsNullOrEmpty(deviceData.StaticIp)) {
+            deviceData.StaticIp = f.InputIpAddress;
+          }
+
+          // The local record is saved only after the device accepted the change.
+          deviceData.StaticPortNumber = f.InputPortNumber;
+
+          var dataModel = SystemDatabaseModel.Instance;
+          dataModel.UpdateDeviceManagementData(deviceData);
+
 
           // The restart notice is shown only for devices with a known IpAddress, since the new
           // network settings apply only after the device restarts.
@@ -483,9 +482,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
       try {
         var statusInformation = GetStatusInformation(deviceData);
         DateTime dateTime;
-        // statusInformation is null when the status request fails; the resulting
-        // NullReferenceException is caught below and gives DateTime.MinValue, not
-        // CommonConstants.MinDate.
+        // statusInformation is null when the status request fails, which GetStatusInformation
+        // has already reported; that gives DateTime.MinValue, not CommonConstants.MinDate.
+        if (statusInformation == null) {
+          return DateTime.MinValue;
+        }
         if (!DateUtil.TryParse(statusInformation.DateTime, out dateTime)) {
           dateTime = CommonConstants.MinDate;
         }
@@ -573,10 +574,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           progressPopup.ProgressBarStyle = ProgressBarStyle.Marquee;
           progressPopup.ShowDialog();
 
-          // Only an exception raised in the worker surfaces here; a cancelled run (e.Cancel)
-          // leaves Error null and is still reported as Success.
+          // An exception raised in the worker surfaces here; a cancelled run (e.Cancel) updated
+          // no firmware and is reported as Fail.
           if (progressPopup.Error != null) {
             throw new Exception("アップデート失敗", progressPopup.Error);
+          }
+          if (progressPopup.Cancelled) {
+            return ProcessResult.Fail;
           }
         }
 
@@ -628,8 +632,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
       // Marquee-style bar that has no real percentage to show.
       bw.ReportProgress(int.MinValue, progressReport);
 
-      // This runs UpdateFirmware on the worker thread, so its error popups and OnException calls
-      // also come from this thread.
+      // This runs UpdateFirmware on the worker thread; its error popups and OnException calls are
+      // shown on the owner's UI thread, as SMessageBox moves them there.
       var result = UpdateFirmware(deviceData, updateFilePath);
       if (result != ProcessResult.Success) {
         e.Cancel = true;
@@ -640,18 +644,25 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
       bw.ReportProgress(0, progressReport);
 
       var limitTime = DateTime.Now;
+      var restarted = false;
 
       // Polls for up to 180000 ms (three minutes), every 500 ms, until the device with the same
-      // serial number is listed again; its return to the list is taken as a finished restart.
+      // serial number has left the list and is listed again; its return to the list is taken as
+      // a finished restart.
       while ((DateTime.Now - limitTime).TotalMilliseconds < 180000d) {
         Thread.Sleep(500);
         var deviceList = BriterelIpcClient.ListDevices();
+        var found = false;
         foreach (var resetDeviceData in deviceList) {
           if (resetDeviceData.SerialNumber == deviceData.SerialNumber) {
-            owner.Invoke(new MethodInvoker(InfoCaracalUpdateFirmwareCompleted));
-            return;
+            if (restarted) {
+              owner.Invoke(new MethodInvoker(InfoCaracalUpdateFirmwareCompleted));
+              return;
+            }
+            found = true;
           }
         }
+        restarted = restarted || !found;
       }
       ///接続されているデバイスが見つからない場合(タイムアウト)
       owner.Invoke(new MethodInvoker(ErrorCaracalUpdateFirmware));

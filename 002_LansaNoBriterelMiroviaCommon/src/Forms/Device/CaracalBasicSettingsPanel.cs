@@ -95,6 +95,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
                     {
                         // プロパティ画面を閉じる
                         this.FindForm().Close();
+                        return;
                     }
                     // The label shows the clock read back from the device, not the value that was
                     // typed in. The timer then continues from the device's own time.

@@ -104,9 +104,16 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 
         /// <summary>
         /// メッセージボックスを表示します。NotDisplay で記憶した答えがある場合は表示せずにその答えを返します。
+        /// 親ウィンドウが別のスレッドのものの場合は、そのスレッドで表示します。
         /// </summary>
         private static SDialogResult Show(IWin32Window owner, string caption, string text, Icon icon, string button1Text, string button2Text, string button3Text, SDialogCustomAction customAction)
         {
+            Control ownerControl = owner as Control;
+            if (ownerControl != null && ownerControl.InvokeRequired)
+            {
+                return (SDialogResult)ownerControl.Invoke(new Func<SDialogResult>(() => Show(owner, caption, text, icon, button1Text, button2Text, button3Text, customAction)));
+            }
+
             if (customAction == SDialogCustomAction.NotDisplay)
             {
                 SDialogResult fixedResult = UserSettings.GetDialogFixedActionMap(text);
