@@ -12,6 +12,7 @@ using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Forms.Device;
 using LansaNo.Briterel.MiroviaCommon.Model;
+using LansaNo.Briterel.MiroviaCommon.Model.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Model.Remoting;
 using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
 using LansaNo.Briterel.MiroviaCommon.Util;
@@ -24,7 +25,6 @@ namespace LansaNo.Briterel.Mirovia.Tests
     internal sealed class RunningDaemon : IDisposable
     {
         private readonly Process tray;
-        private readonly DeviceStandIn device;
         private readonly Process daemon;
         private readonly string[] serialNumbers;
 
@@ -40,7 +40,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
             TestSupport.RequireLoopbackOnly();
             // 常駐プログラムのアイコンを置くタスクトレイです。
             this.tray = TestSupport.Start("trayer", "--edge top");
-            this.device = new DeviceStandIn(8449, specs);
+            this.Device = new DeviceStandIn(8449, specs);
             this.serialNumbers = Array.ConvertAll(specs, s => s.Split(':')[0]);
             SystemDatabaseModel.Instance.Initialize();
             if (register)
@@ -73,6 +73,8 @@ namespace LansaNo.Briterel.Mirovia.Tests
             Assert.True(connected, "常駐プログラムが本体に接続しません");
         }
 
+        public DeviceStandIn Device { get; }
+
         /// <summary>spec の本体を、アクセスパスを記憶して固定アドレスで登録します。登録済みの本体はそのままにします。</summary>
         public static void Register(params string[] specs)
         {
@@ -103,7 +105,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 SystemDatabaseModel.Instance.DeleteDeviceData(new DeviceManagementData { SerialNumber = serialNumber });
             }
             SystemDatabaseModel.Instance.Terminate();
-            this.device.Dispose();
+            this.Device.Dispose();
             this.tray.Kill();
             this.tray.WaitForExit();
             // 終了の指示を受けた常駐プログラムは、自分で終了コード 0 で終わります。
@@ -224,6 +226,11 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 daemon.Device.SetErrors("DNXSTAT0001");
                 Assert.True(TestSupport.WaitFor(() => StatusWindowTexts() == null, 30), "状態の画面が閉じません");
                 Assert.Equal(CaracalStatus.Normal, daemon.Controller("DNXSTAT0001").CaracalStatus);
+
+                // 同じ本体への別の接続の切断は、つながっている接続を外しません。
+                CaracalDeviceMonitor.Instance.OnDisconnected(new CaracalTcpIF("DNXSTAT0001", "127.0.0.1", 9601));
+                Assert.True(CaracalDeviceMonitor.Instance.IsConnected("DNXSTAT0001"));
+                Assert.NotNull(daemon.Controller("DNXSTAT0001"));
             }
         }
 
@@ -234,9 +241,18 @@ namespace LansaNo.Briterel.Mirovia.Tests
             SystemDatabaseModel.Instance.Initialize();
             RunningDaemon.Register("DNXTRAY0001:9602:");
             SystemDatabaseModel.Instance.Terminate();
-            using (var daemon = new DaemonInThisProcess("DNXTRAY0001:9602:abcd"))
+            using (var daemon = new DaemonInThisProcess("DNXTRAY0001:9602:abcd", "DNXTRAY0003:9605"))
             {
                 Assert.Equal(CaracalStatus.Denied, daemon.Controller("DNXTRAY0001").CaracalStatus);
+
+                // パスワードが一致しない本体があれば、ほかの本体の異常よりもそれをタスクトレイに示します。
+                Func<object> trayStatus = () => typeof(DummyForm).GetField("caracalStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DummyForm.Instance);
+                daemon.Device.SetErrors("DNXTRAY0003 cover");
+                Assert.True(TestSupport.WaitFor(() => daemon.Controller("DNXTRAY0003").CaracalStatus == CaracalStatus.ErrorOpenedCover && StatusWindowTexts() != null, 30), "状態の画面が開きません");
+                TestSupport.WaitFor(() => !CaracalStatus.Denied.Equals(trayStatus()), 2);
+                Assert.Equal(CaracalStatus.Denied, trayStatus());
+                daemon.Device.SetErrors("DNXTRAY0003");
+                Assert.True(TestSupport.WaitFor(() => StatusWindowTexts() == null, 30), "状態の画面が閉じません");
 
                 Ui.Script(() => daemon.ClickMenu("DNXTRAY0001", "inputAccessPassToolStripMenuItem_Click"),
                     (f => f is CaracalInputAccessPassPopup, f => Ui.Click(f, "キャンセル")));
@@ -313,7 +329,10 @@ namespace LansaNo.Briterel.Mirovia.Tests
             // 試験の設定ファイルの MiroviaLaunchPath は、出力フォルダに写した stubs/document-program を指します。
             string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("DOCUMENT_PROGRAM_FOLDER", folder);
-            string cards = TestSupport.CreateCardImage("tray-card1") + "," + TestSupport.CreateCardImage("tray-card2");
+            // 読めない画像の名刺が先に取り出されます。
+            string broken = Path.Combine(Path.GetTempPath(), "tray-broken.jpg");
+            File.WriteAllText(broken, "not an image");
+            string cards = broken + "," + TestSupport.CreateCardImage("tray-card1") + "," + TestSupport.CreateCardImage("tray-card2");
             using (var daemon = new DaemonInThisProcess("DNXTRAY0002:9603::" + cards))
             {
                 Assert.Equal(CaracalStatus.HasData, daemon.Controller("DNXTRAY0002").CaracalStatus);
@@ -321,6 +340,13 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 Ui.Script(() => daemon.ClickMenu("DNXTRAY0002", "getDataToolStripMenuItem_Click"),
                     (f => Ui.Find<Button>(f).Any(b => b.Text == "いいえ"), f => Ui.Click(f, "いいえ")));
                 Assert.False(Directory.Exists(folder));
+
+                // 保存できなかった名刺で取り込みを止めて知らせ、残りの名刺は本体に残します。
+                Ui.Script(() => daemon.ClickMenu("DNXTRAY0002", "getDataToolStripMenuItem_Click"),
+                    (f => Ui.Find<Button>(f).Any(b => b.Text == "はい"), f => Ui.Click(f, "はい")),
+                    (f => Ui.Find<Label>(f).Any(l => l.Text.Contains("E0101")), f => Ui.Click(f, "O　K")));
+                Assert.False(Directory.Exists(folder));
+                Assert.Equal(CaracalStatus.HasData, daemon.Controller("DNXTRAY0002").CaracalStatus);
 
                 Ui.Script(() => daemon.ClickMenu("DNXTRAY0002", "getDataToolStripMenuItem_Click"),
                     (f => Ui.Find<Button>(f).Any(b => b.Text == "はい"), f => Ui.Click(f, "はい")));

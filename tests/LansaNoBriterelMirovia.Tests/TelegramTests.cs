@@ -125,6 +125,9 @@ namespace LansaNo.Briterel.Mirovia.Tests
             Assert.Equal("DNX0000000001", found.SerialNumber);
             Assert.Equal("127.0.0.1", found.IpAddress);
             Assert.Equal(8449, found.TcpPortNumber);
+            // 1文字の欄も読みます。
+            body[1] = 0;
+            Assert.Equal("D", ((CC00SearchResponseTelegram)BaseCaracalTelegram.FromBinary(Frame("00", body))).SerialNumber);
 
             byte[] other = Frame("02", Int(0));
             other[0] = (byte)'X';

@@ -185,8 +185,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                         if (RequestQueue.Count > 0)
                         {
                             // リクエストキューにある場合は処理を取出す
-                            requestCode = RequestQueue[0];
-                            RequestQueue.RemoveAt(0);
+                            lock (RequestQueue)
+                            {
+                                requestCode = RequestQueue[0];
+                                RequestQueue.RemoveAt(0);
+                            }
                         }
                         else
                         {
@@ -952,10 +955,6 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                         break;
                     }
 
-                    // The counter is raised before the fetch, so a fetch that later fails or is
-                    // retried is still counted. The caller passes this count to
-                    // OnReceiveNameCardScanEndNotification.
-                    scanningPopup.ScannedCount++;
                     CC18GetNameCardImageResponseTelegram imageResponse = null;
 
                     if (tagValue == null || tagValue.ToString() == "GetNameCardImage")
@@ -1008,6 +1007,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                         }
                         return;
                     }
+                    // Only a fetched image is counted, not a retry or a failed fetch. The caller
+                    // passes this count to OnReceiveNameCardScanEndNotification.
+                    scanningPopup.ScannedCount++;
 
                     string imageFolderPath = FileNameConstants.ReceiveImageFolderPath;
                     // Both file paths are built from the serial number and the image's DateTime,
@@ -1020,14 +1022,16 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                         FileUtil.CreateDirectory(imageFolderPath);
                     }
 
+                    Exception saveError = null;
                     try
                     {
                         using (Image img = ImageUtility.FromBinaryNoRotate(imageResponse.FrontImageData))
                         {
                             // The front and back are rotated in opposite directions (90 and 270
                             // degrees) before writing. Each side has its own try, so a corrupt
-                            // front image is logged and the back is still written, and the loop
-                            // goes on to the next card.
+                            // front image is logged and the back is still written; then the
+                            // transfer stops with the error, since the card is gone from the
+                            // device.
                             img.RotateFlip(RotateFlipType.Rotate90FlipNone);
                             File.WriteAllBytes(frontImagePath, ImageUtility.ToBinary(img));
                         }
@@ -1035,6 +1039,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                     catch (Exception ex)
                     {
                         CaracalLogger.GetLogger(caracalIF.LoggerName).Error("表面画像データ不正", ex);
+                        saveError = ex;
                     }
 
                     try
@@ -1048,6 +1053,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                     catch (Exception ex)
                     {
                         CaracalLogger.GetLogger(caracalIF.LoggerName).Error("裏面画像データ不正", ex);
+                        saveError = ex;
+                    }
+                    if (saveError != null)
+                    {
+                        throw new Exception("名刺画像の保存に失敗", saveError);
                     }
                 }
             }
@@ -1168,8 +1178,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
         /// <param name="requestCode">カラカルの処理</param>
         public void AddCaracalRequest(CaracalRequestCode requestCode)
         {
-            // This locks the list, but MainLoop and Sleep read and dequeue it under the controller
-            // lock, so the two locks differ.
+            // This locks the list, as MainLoop does when it dequeues; only MainLoop removes
+            // entries, so its count check outside the lock stays true.
             lock (RequestQueue)
             {
                 // Duplicate requests are dropped, and so is one equal to the request currently

@@ -72,7 +72,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
         /// <returns>カラカルが接続されている：true、カラカルが接続されていない：false</returns>
         public bool IsConnected(string serialNumber)
         {
-            return connectedCaracalMap.ContainsKey(serialNumber);
+            lock (this)
+            {
+                return connectedCaracalMap.ContainsKey(serialNumber);
+            }
         }
 
 
@@ -103,8 +106,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                     device.StaticPortNumber = caracalIf.TcpPort;
                 }
 
-                // A device with an empty or null serial is still put in both maps, but it is never
-                // saved to the database and gets no default margins.
+                // A device with an empty serial is still put in both maps, but it is never saved to
+                // the database and gets no default margins.
                 if (device.SerialNumber != string.Empty && device.SerialNumber != null)
                 {
                     SystemDatabaseModel systemModel = SystemDatabaseModel.Instance;
@@ -272,6 +275,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
             {
                 DeviceManagementData disconnectedDevice = null;
 
+                // Only the link that is registered for the serial is removed. A refused or replaced
+                // link with the same serial leaves the live one in place.
+                if (GetCaracalIF(caracalIf.SerialNumber) != caracalIf)
+                {
+                    return;
+                }
+
                 // Both removals are guarded, so a disconnect for an unknown serial, or a second
                 // disconnect for the same serial, does nothing.
                 if (deviceManagementMap.ContainsKey(caracalIf.SerialNumber))
@@ -320,9 +330,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
         public BaseCaracalIF GetCaracalIF(string serialNumber)
         {
             // Returns null when the serial is not connected. Callers must check for null.
-            if (connectedCaracalMap.ContainsKey(serialNumber))
+            lock (this)
             {
-                return connectedCaracalMap[serialNumber];
+                if (connectedCaracalMap.ContainsKey(serialNumber))
+                {
+                    return connectedCaracalMap[serialNumber];
+                }
             }
 
             return null;

@@ -114,11 +114,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
             while (running)
             {
                 // トークンにより探索要求
+                // The flag is cleared before the pass, so a DoSearch made during it starts the next
+                // pass at once.
+                doSearch = false;
                 SearchByTcpIF();
 
 
                 // スリープ
-                doSearch = false;
                 // Waits up to CaracalSearchRequestIntervalSecond seconds in 100 ms steps. A
                 // DoSearch call or a stop ends the wait within about 100 ms.
                 for (int wait = 0; running && wait < AppSettings.CaracalSearchRequestIntervalSecond; wait++)

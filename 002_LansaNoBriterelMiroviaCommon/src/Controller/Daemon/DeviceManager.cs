@@ -141,9 +141,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
             {
                 try
                 {
-                    // Copies the values first because Stop can lead to removal from the map while
-                    // it is being enumerated.
-                    List<CaracalController> controllerArray = new List<CaracalController>(caracalControllerMap.Values);
+                    // Copies the values first, under the lock, because Stop can lead to removal from
+                    // the map while it is being enumerated.
+                    List<CaracalController> controllerArray;
+                    lock (lockObject)
+                    {
+                        controllerArray = new List<CaracalController>(caracalControllerMap.Values);
+                    }
 
                     foreach (CaracalController controller in controllerArray)
                     {
@@ -473,9 +477,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
 
         public CaracalController GetCaracalController(string serialNumber)
         {
-            if (caracalControllerMap.ContainsKey(serialNumber))
+            lock (lockObject)
             {
-                return caracalControllerMap[serialNumber];
+                if (caracalControllerMap.ContainsKey(serialNumber))
+                {
+                    return caracalControllerMap[serialNumber];
+                }
             }
 
             return null;

@@ -172,7 +172,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
                 temp.Add(buf[offset + i]);
             }
 
-            if (temp.Count > 1)
+            if (temp.Count > 0)
             {
                 return System.Text.Encoding.UTF8.GetString(temp.ToArray());
             }

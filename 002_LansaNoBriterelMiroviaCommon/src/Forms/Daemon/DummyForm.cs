@@ -360,6 +360,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					if (caracalStatus == CaracalStatus.Unknown)
 					{
 						caracalStatus = current.CaracalStatus;
+						if (caracalStatus == CaracalStatus.Denied)
+						{
+							break;
+						}
 					}
 					else if (current.CaracalStatus != CaracalStatus.Normal)
 					{

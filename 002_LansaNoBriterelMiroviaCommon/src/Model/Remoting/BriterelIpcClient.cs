@@ -27,8 +27,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
         /// <summary>
         /// Registers the client channel only when the daemon is running and no channel exists yet,
         /// so repeated calls are cheap and never register twice. When the daemon is not running icc
-        /// stays null and every request returns null or an empty list.
+        /// stays null and every request returns null or an empty list. Calls from several threads
+        /// run one at a time.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static void Initialize()
         {
             if (ApplicationInformation.IsDaemonRunning && icc == null)
@@ -47,6 +49,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
         /// Safe to call repeatedly: it does nothing once icc is null. Every catch block calls it so
         /// that a broken channel is not reused.
         /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static void Terminate()
         {
             if (icc != null)
