@@ -602,6 +602,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 				Rectangle rectangle = new Rectangle(x, y, iconImage.Width, iconImage.Height);
 				e.Graphics.DrawImage(iconImage, rectangle, 0, 0, iconImage.Width, iconImage.Height, GraphicsUnit.Pixel, imageAttributes);
 			}
+			imageAttributes.Dispose();
 		}
 
 		/// <summary>

@@ -1,5 +1,8 @@
 using System;
+using System.Data;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using LansaNo.Briterel.MiroviaCommon.Forms.Common;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
@@ -63,6 +66,91 @@ namespace LansaNo.Briterel.Mirovia.Tests
                 popup.ShowDialog();
                 Assert.Equal("失敗", popup.Error.Message);
                 Assert.Null(popup.Result);
+            }
+        }
+
+        [Fact]
+        public void ComboBoxDrawsTheColumnOfADataRow()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Name");
+            table.Rows.Add("DNX100");
+            using (var form = new Form())
+            using (var combo = new SComboBox { DataSource = table, DisplayMember = "Name" })
+            using (var bitmap = new Bitmap(200, 40))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                form.Controls.Add(combo);
+                form.Show();
+                combo.DroppedDown = true;
+                try
+                {
+                    typeof(SComboBox).GetMethod("OnDrawItem", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(combo, new object[] { new DrawItemEventArgs(graphics, combo.Font, new Rectangle(0, 0, 200, 40), 0, DrawItemState.None) });
+                }
+                finally
+                {
+                    combo.DroppedDown = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void GridTakesADatabaseNullAsUnticked()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Checked", typeof(bool));
+            table.Rows.Add(DBNull.Value);
+            using (var form = new Form())
+            using (var grid = new SDataGridView { AutoGenerateColumns = false, DataSource = table })
+            using (var bitmap = new Bitmap(300, 200))
+            {
+                grid.Columns.Add(new DataGridViewCheckBoxColumn { DataPropertyName = "Checked" });
+                form.Controls.Add(grid);
+                form.Show();
+                grid.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 200));
+                typeof(SDataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+            }
+        }
+
+        [Fact]
+        public void DisabledImageButtonWithoutItsOwnImageIsDrawnDimmed()
+        {
+            using (var normal = new Bitmap(10, 10))
+            using (var shot = new Bitmap(10, 10))
+            {
+                using (Graphics graphics = Graphics.FromImage(normal))
+                {
+                    graphics.Clear(Color.FromArgb(200, 200, 200));
+                }
+                // 中央寄せでも角丸でもない、並べて描くボタンです。
+                using (var button = new SImageButton { NormalImage = normal, Size = new Size(10, 10), Enabled = false })
+                {
+                    button.DrawToBitmap(shot, new Rectangle(0, 0, 10, 10));
+                }
+                Assert.Equal(100, shot.GetPixel(5, 5).R);
+            }
+        }
+
+        [Fact]
+        public void GroupBoxThatWasNotCollapsedKeepsItsSizeAndScrollBarKeepsItsValueInRange()
+        {
+            using (var form = new Form())
+            using (var box = new SGroupBox { Height = 100 })
+            {
+                form.Controls.Add(box);
+                form.Show();
+                box.PerformExpand();
+                Assert.True(TestSupport.WaitFor(() => !box.running, 10));
+                Assert.Equal(100, box.Height);
+            }
+            using (var bar = new SHScrollBar())
+            {
+                // 既定の LargeChange（10）より狭い範囲です。
+                bar.Maximum = 5;
+                bar.Value = 3;
+                Assert.Equal(0, bar.Value);
             }
         }
 

@@ -25,7 +25,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Util
         /// <param name="image">背景画像</param>
         /// <param name="rect">描画範囲</param>
         /// <param name="margin">四隅の大きさ</param>
-        public static void DrawBackgroundImage(Graphics g, Image image, Rectangle rect, int margin)
+        /// <param name="imageAttr">描画の属性（null の場合はそのまま描画）</param>
+        public static void DrawBackgroundImage(Graphics g, Image image, Rectangle rect, int margin, System.Drawing.Imaging.ImageAttributes imageAttr)
         {
             int[] srcX = { 0, margin, image.Width - margin, image.Width };
             int[] srcY = { 0, margin, image.Height - margin, image.Height };
@@ -37,8 +38,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Util
                 {
                     g.DrawImage(image,
                         Rectangle.FromLTRB(dstX[x], dstY[y], dstX[x + 1], dstY[y + 1]),
-                        Rectangle.FromLTRB(srcX[x], srcY[y], srcX[x + 1], srcY[y + 1]),
-                        GraphicsUnit.Pixel);
+                        srcX[x], srcY[y], srcX[x + 1] - srcX[x], srcY[y + 1] - srcY[y],
+                        GraphicsUnit.Pixel, imageAttr);
                 }
             }
         }

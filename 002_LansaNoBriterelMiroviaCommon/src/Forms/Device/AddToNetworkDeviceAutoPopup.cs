@@ -181,9 +181,15 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 		{
 			try
 			{
-				// Only a cancelled run closes the form. A run that finishes all 9 rounds leaves
-				// the dialog open for the user.
-				if (e.Cancelled == true)
+				// A failed search is shown, then ends like a cancelled run.
+				if (e.Error != null)
+				{
+					Logger.Error("想定外のエラー", e.Error);
+					MessagePopup.ErrorRaiseException(this, e.Error);
+				}
+				// Only a cancelled or failed run closes the form. A run that finishes all 9 rounds
+				// leaves the dialog open for the user.
+				if (e.Cancelled == true || e.Error != null)
 				{
 					if (_dialogResult == DialogResult.OK)
 					{

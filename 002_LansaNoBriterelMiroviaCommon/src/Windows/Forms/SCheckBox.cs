@@ -140,6 +140,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                         e.Graphics.FillRectangle(offBrush, offRect);
                     }
                 }
+                // The resource getters make new bitmaps on each call.
+                imgOn.Dispose();
+                imgOff.Dispose();
 
                 using (var sf = new StringFormat())
                 {

@@ -175,16 +175,16 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                 string displayText;
 
                 // With no DisplayMember, the item's own ToString is shown. Otherwise the named
-                // public property is read by reflection from the item's runtime type.
+                // property is read through the item's property descriptors, which also name the
+                // columns of a data row.
                 if( string.IsNullOrEmpty( DisplayMember ) )
                 {
                     displayText = item.ToString();
                 }
                 else
                 {
-                    Type itemType = item.GetType();
-                    PropertyInfo p = itemType.GetProperty(DisplayMember);
-                    object o = p.GetValue(item, null);
+                    PropertyDescriptor p = TypeDescriptor.GetProperties(item)[DisplayMember];
+                    object o = p.GetValue(item);
                     // A null property value is shown as empty text.
                     if (o == null)
                     {

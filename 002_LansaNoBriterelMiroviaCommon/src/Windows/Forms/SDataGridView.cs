@@ -245,8 +245,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 
                 object val = e.Value;
                 bool b = false;
-                // A null value paints as unticked.
-                if (val != null && (bool)val)
+                // A null or other non-bool value, such as a database null, paints as unticked.
+                if (val is bool && (bool)val)
                 {
                     b = true;
                 }
@@ -328,8 +328,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
         {
             if (e.ColumnIndex >= 0 && this.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
             {
-                // The header toggle applies only to plain check box columns.
-                if (e.RowIndex < 0 && !(this.Columns[e.ColumnIndex] is SDataGridViewRadioButtonColumn) && !(this.Columns[e.ColumnIndex] is SDataGridViewCheckBoxColumn))
+                // The header toggle applies only to plain check box columns that are not read-only.
+                if (e.RowIndex < 0 && !(this.Columns[e.ColumnIndex] is SDataGridViewRadioButtonColumn) && !(this.Columns[e.ColumnIndex] is SDataGridViewCheckBoxColumn) && !this.Columns[e.ColumnIndex].ReadOnly)
                 {
                     bool allOff = false, allOn = false;
                     foreach (DataGridViewRow row in this.Rows)
@@ -376,8 +376,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                 {
                     // クリックしたところが、チェックボックスの上ならクリックを無視(取り消す)
                     bool b = false, iscancel = false;
-                    // A null value is treated as unticked before it is flipped.
-                    if (this[e.ColumnIndex, e.RowIndex].Value != null)
+                    // A null or other non-bool value, such as a database null, is treated as
+                    // unticked before it is flipped.
+                    if (this[e.ColumnIndex, e.RowIndex].Value is bool)
                     {
                         b = (bool)this[e.ColumnIndex, e.RowIndex].Value;
                     }

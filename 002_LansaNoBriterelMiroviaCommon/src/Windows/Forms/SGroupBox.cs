@@ -23,6 +23,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms {
 
         private Size expandSize = Size.Empty;
 
+        private System.Collections.Generic.List<Control> hiddenChildren = new System.Collections.Generic.List<Control>();
+
         private delegate void SetHeightDelegate(int height);
 
         private delegate void EnableDelegate(Boolean enabled);
@@ -104,6 +106,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms {
             this.EnableControlChildren(enabled: false);
 
             try{
+                // A box that is not collapsed keeps its current size.
+                if (isCollapsed != true)
+                    expandSize = Size;
+
                 isCollapsed = false;
 
                 // マルチスレッドで、開閉しながら自身の高さを変えて展開させるアニメーションです。
@@ -122,12 +128,17 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms {
 
             foreach (Control control in child) {
                 // Check boxes stay visible but are disabled; every other child is hidden for the
-                // duration.
+                // duration, and a child that was hidden before stays hidden afterwards.
                 if (control is CheckBox) {
                     control.Enabled = enabled;
                 }
-                else {
-                    control.Visible = enabled;
+                else if (!enabled) {
+                    if (!control.Visible && !hiddenChildren.Contains(control))
+                        hiddenChildren.Add(control);
+                    control.Visible = false;
+                }
+                else if (!hiddenChildren.Remove(control)) {
+                    control.Visible = true;
                 }
             }
         }
@@ -179,8 +190,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms {
 
         private void ExpandGroupBoxAnimation() {
             try{
-                // expandSize is only set by a collapse; if it is still empty the target height is
-                // 0 and the first step lands on or below it, so the box shrinks to 0.
+                // expandSize is set by a collapse, or by PerformExpand on a box that is not
+                // collapsed.
                 Int32 toSize = expandSize.Height;
                 Int32 height = Height;
 

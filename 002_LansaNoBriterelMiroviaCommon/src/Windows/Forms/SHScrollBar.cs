@@ -149,9 +149,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
             int maximumValue = this.Maximum - this.LargeChange + 1;
 
 
-            // maximumValue equal to Minimum would make the divisor below zero, so the thumb is
-            // hidden instead; a disabled bar also has no thumb.
-            if (maximumValue == 0 || maximumValue == this.Minimum || !Enabled)
+            // maximumValue at or below Minimum would leave a zero or negative divisor below, so the
+            // thumb is hidden instead; a disabled bar also has no thumb.
+            if (maximumValue == 0 || maximumValue <= this.Minimum || !Enabled)
             {
                 scrollImageButton.Visible = false;
                 return;
@@ -203,10 +203,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 
                 // The highest reachable Value is Maximum - LargeChange + 1, so the thumb's left
                 // edge stops where a page still fits: with Maximum 100 and LargeChange 10, Value
-                // tops out at 91.
+                // tops out at 91. A page wider than the range leaves Value at Minimum.
                 if (this.Maximum - this.LargeChange + 1 < value)
                 {
-                    value = this.Maximum - this.LargeChange + 1;
+                    value = Math.Max(this.Minimum, this.Maximum - this.LargeChange + 1);
                 }
 
                 // ValueChanged is raised only on a real change and after the flag is cleared, so
@@ -265,6 +265,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                 this.scrollImageButton.Refresh();
                 this.Refresh();
                 base.Enabled = value;
+                // The thumb stays hidden where the range leaves no room to scroll.
+                this.SetSize();
             }
         }
 

@@ -554,7 +554,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 						//imageの描画開始
 						if (drawRoundImage)
 						{
-							GraphicsUtil.DrawBackgroundImage(e.Graphics, backImage, ClientRectangle, 4);
+							GraphicsUtil.DrawBackgroundImage(e.Graphics, backImage, ClientRectangle, 4, disabledImageAttr);
 						}
 						else
 						{
@@ -581,12 +581,30 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 							else
 							{
 								// Without centring, the image is tiled from the client origin to
-								// fill the whole button.
-								using (TextureBrush brush = new TextureBrush(backImage))
+								// fill the whole button. A disabled button tiles a dimmed copy.
+								Image tileImage = backImage;
+								if (disabledImageAttr != null)
+								{
+									tileImage = new Bitmap(backImage.Width, backImage.Height);
+									using (Graphics graphics = Graphics.FromImage(tileImage))
+									{
+										graphics.DrawImage(backImage, new Rectangle(Point.Empty, backImage.Size), 0, 0, backImage.Width, backImage.Height, GraphicsUnit.Pixel, disabledImageAttr);
+									}
+								}
+								using (TextureBrush brush = new TextureBrush(tileImage))
 								{
 									e.Graphics.FillRectangle(brush, ClientRectangle);
 								}
+								if (tileImage != backImage)
+								{
+									tileImage.Dispose();
+								}
 							}
+						}
+
+						if (disabledImageAttr != null)
+						{
+							disabledImageAttr.Dispose();
 						}
 
 					}
@@ -601,6 +619,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 				paint(this, e);
 			}
 		}
+
+		/// <summary>
+		/// 画像がない場合に表示する画像。
+		/// </summary>
+		private static readonly Image errorImage = SystemIcons.Error.ToBitmap();
 
 		/// <summary>
 		/// 表示する画像を取得する。
@@ -645,7 +668,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 			{
 				// With no images at all, the system error icon is drawn instead, so painting
 				// always has an image.
-				retImage = SystemIcons.Error.ToBitmap();
+				retImage = errorImage;
 			}
 			return retImage;
 		}

@@ -17,6 +17,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
         private Image focusImage;
         private Image checkImage;
         private Image disabledImage;
+        /// <summary>
+        /// 画像がない場合に表示する画像。
+        /// </summary>
+        private static readonly Image errorImage = SystemIcons.Error.ToBitmap();
 
         /// <summary>
         /// 選択時文字色
@@ -192,10 +196,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 
             //背景を描く
             if (image == null)
-                image = SystemIcons.Error.ToBitmap();
+                image = errorImage;
             
             if (notCheckImage == null)
-                notCheckImage = SystemIcons.Error.ToBitmap();
+                notCheckImage = errorImage;
 
             if (Checked)
             {
