@@ -97,7 +97,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
         }
 
         /// <summary>
-        /// 切断要求を送って切断し、接続中の機器として登録されていれば切断を通知します。
+        /// 切断要求を送って切断し、切断を通知します。接続中の機器として登録された接続かどうかは CaracalDeviceMonitor が確かめます。
         /// 強制初期化のための切断では、すぐに接続し直すため通知しません。
         /// </summary>
         public override void Disconnect()
@@ -121,7 +121,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
                     this.client = null;
                 }
             }
-            if (!this.forceInitialize && CaracalDeviceMonitor.Instance.GetCaracalIF(this.serialNumber) == this)
+            if (!this.forceInitialize)
             {
                 CaracalDeviceMonitor.Instance.OnDisconnected(this);
             }
