@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using LansaNo.Briterel.MiroviaCommon.Constants;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Controller;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
@@ -72,7 +73,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 		/// <summary>
 		/// サイドバー下部の部品[ネットワーク上の機器を検索]の内部境界線色
 		/// </summary>
-		private readonly Pen SideBarBottomPanelInnerBorderColor = new Pen(Color.FromArgb(0x20, 0x20, 0x20));
+		private readonly Pen SideBarBottomPanelInnerBorderPen = new Pen(Color.FromArgb(0x20, 0x20, 0x20));
 
 		/// <summary>
 		/// NY-CARACALバージョン確認リスト
@@ -346,9 +347,9 @@ namespace LansaNo.Briterel.MiroviaConnector
 
 			foreach (DeviceManagementData deviceData in connectedDeviceList)
 			{
-				// Only devices whose DeviceId is 3 are listed. Any other connected device is
+				// Only DNX100 devices (DeviceIds.Caracal) are listed. Any other connected device is
 				// ignored, both for display and for the update check.
-				if (deviceData.DeviceId == 3)
+				if (deviceData.DeviceId == (int)DeviceIds.Caracal)
 				{
 					deviceData.Connected = true;
 					displayList.Add(deviceData);
@@ -370,7 +371,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 				// is left out. Registered devices are matched to connected ones by serial number,
 				// and a device that is both registered and connected appears only once, as
 				// connected.
-				if (registeredData.DeviceId == 3 && !string.IsNullOrEmpty(registeredData.StaticIp))
+				if (registeredData.DeviceId == (int)DeviceIds.Caracal && !string.IsNullOrEmpty(registeredData.StaticIp))
 				{
 					bool found = false;
 
@@ -583,14 +584,14 @@ namespace LansaNo.Briterel.MiroviaConnector
 				// Identity color matrix except for a 0.5 alpha scale. The icon of an
 				// unauthenticated device is drawn half transparent, and its colors are left
 				// unchanged.
-				float[][] arr = {
+				float[][] matrixItems = {
 					new float[] {1f, 0.0f,  0.0f,  0f, 0f},
 					new float[] {0.0f,  1f, 0.0f,  0f, 0f},
 					new float[] {0.0f,  0.0f,  1f, 0f, 0f},
 					new float[] {0.0f,  0.0f,  0.0f, 0.5f, 0f},
 					new float[] {0.0f,  0.0f,  0.0f,  0f, 1f}
 				};
-				imageAttributes.SetColorMatrix(new ColorMatrix(arr));
+				imageAttributes.SetColorMatrix(new ColorMatrix(matrixItems));
 			}
 
 			if (iconImage != null)
@@ -617,7 +618,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 				// The same handler is also attached to the grid's Paint, so the shadow is drawn by
 				// whichever control sender is. The coordinates still come from sideBarPanel's
 				// size.
-				int arg0 = sideBarPanel.ClientSize.Width, arg1 = 0, arg2 = sideBarPanel.ClientSize.Height;
+				int x = sideBarPanel.ClientSize.Width, top = 0, bottom = sideBarPanel.ClientSize.Height;
 				int alpha = 0xFF;
 
 				// Draws a shadow along the right edge, one vertical line per pixel moving left,
@@ -629,10 +630,10 @@ namespace LansaNo.Briterel.MiroviaConnector
 				{
 					using (Pen pen = new Pen(Color.FromArgb(alpha, Color.Black)))
 					{
-						e.Graphics.DrawLine(pen, new Point(arg0, arg1), new Point(arg0, arg2));
+						e.Graphics.DrawLine(pen, new Point(x, top), new Point(x, bottom));
 					}
 					alpha = (int)(alpha * 0.7);
-					arg0--;
+					x--;
 				}
 			}
 			catch (Exception ex)
@@ -653,7 +654,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 				e.Graphics.Clear(this.SideBarBottomPanelBackgroundColor);
 
 				e.Graphics.DrawLine(this.SideBarBottomPanelOuterBorderPen, 0, 0, this.sideBarBottomPanel.ClientSize.Width, 0);	//外部境界線
-				e.Graphics.DrawLine(this.SideBarBottomPanelInnerBorderColor, 0, 1, this.sideBarBottomPanel.ClientSize.Width, 1); //内部境界線
+				e.Graphics.DrawLine(this.SideBarBottomPanelInnerBorderPen, 0, 1, this.sideBarBottomPanel.ClientSize.Width, 1); //内部境界線
 			}
 			catch (Exception ex)
 			{
@@ -1089,7 +1090,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 		/// <summary>
 		/// NY-CARACALに接続
 		/// </summary>
-		private MiroviaCommon.Constants.ProcessResult ConnectToCaracal(DeviceManagementData selectedData)
+		private ProcessResult ConnectToCaracal(DeviceManagementData selectedData)
 		{
 			// 接続
 			CC02ConnectResponseTelegram result = BriterelIpcClient.ConnectDeviceManually(selectedData.StaticIp, selectedData.StaticPortNumber, true);
@@ -1104,7 +1105,7 @@ namespace LansaNo.Briterel.MiroviaConnector
 			}
 
 			// エラーコードチェック
-			if (result.ResponseCode != 0)
+			if (result.ResponseCode != CaracalIFConstants.ResponseCodeSuccess)
 			{
 				MessagePopup.ErrorCaracalReturnCode(this, result.ResponseCode, result.CommandNumber);
 				return ProcessResult.Fail;
@@ -1804,8 +1805,8 @@ namespace LansaNo.Briterel.MiroviaConnector
             this.networkLinkLabel = new System.Windows.Forms.LinkLabel();
             this.propertyLinkLabel = new System.Windows.Forms.LinkLabel();
             this.commonSettingsLabel = new System.Windows.Forms.LinkLabel();
-            this.separatoeLabel01 = new System.Windows.Forms.Label();
-            this.separatoeLabel02 = new System.Windows.Forms.Label();
+            this.separatorLabel01 = new System.Windows.Forms.Label();
+            this.separatorLabel02 = new System.Windows.Forms.Label();
             this.ClientAreaPanel.SuspendLayout();
             this.sideBarPanel.SuspendLayout();
             this.sideBarScrollPanel1.SuspendLayout();
@@ -2372,8 +2373,8 @@ namespace LansaNo.Briterel.MiroviaConnector
             this.basePanel.Controls.Add(this.networkLinkLabel);
             this.basePanel.Controls.Add(this.propertyLinkLabel);
             this.basePanel.Controls.Add(this.commonSettingsLabel);
-            this.basePanel.Controls.Add(this.separatoeLabel01);
-            this.basePanel.Controls.Add(this.separatoeLabel02);
+            this.basePanel.Controls.Add(this.separatorLabel01);
+            this.basePanel.Controls.Add(this.separatorLabel02);
             this.basePanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.basePanel.Location = new System.Drawing.Point(0, 0);
             this.basePanel.Name = "basePanel";
@@ -2464,21 +2465,21 @@ namespace LansaNo.Briterel.MiroviaConnector
             this.commonSettingsLabel.MouseEnter += new System.EventHandler(this.linkLabel_MouseEnter);
             this.commonSettingsLabel.MouseLeave += new System.EventHandler(this.linkLabel_MouseLeave);
             // 
-            // separatoeLabel01
+            // separatorLabel01
             // 
-            this.separatoeLabel01.Dock = System.Windows.Forms.DockStyle.Top;
-            this.separatoeLabel01.Location = new System.Drawing.Point(10, 20);
-            this.separatoeLabel01.Name = "separatoeLabel01";
-            this.separatoeLabel01.Size = new System.Drawing.Size(438, 10);
-            this.separatoeLabel01.TabIndex = 2;
+            this.separatorLabel01.Dock = System.Windows.Forms.DockStyle.Top;
+            this.separatorLabel01.Location = new System.Drawing.Point(10, 20);
+            this.separatorLabel01.Name = "separatorLabel01";
+            this.separatorLabel01.Size = new System.Drawing.Size(438, 10);
+            this.separatorLabel01.TabIndex = 2;
             // 
-            // separatoeLabel02
+            // separatorLabel02
             // 
-            this.separatoeLabel02.Dock = System.Windows.Forms.DockStyle.Top;
-            this.separatoeLabel02.Location = new System.Drawing.Point(10, 10);
-            this.separatoeLabel02.Name = "separatoeLabel02";
-            this.separatoeLabel02.Size = new System.Drawing.Size(438, 10);
-            this.separatoeLabel02.TabIndex = 3;
+            this.separatorLabel02.Dock = System.Windows.Forms.DockStyle.Top;
+            this.separatorLabel02.Location = new System.Drawing.Point(10, 10);
+            this.separatorLabel02.Name = "separatorLabel02";
+            this.separatorLabel02.Size = new System.Drawing.Size(438, 10);
+            this.separatorLabel02.TabIndex = 3;
             // 
             // MainForm
             // 
@@ -2527,8 +2528,8 @@ namespace LansaNo.Briterel.MiroviaConnector
 		private System.Windows.Forms.LinkLabel networkLinkLabel;
 		private System.Windows.Forms.LinkLabel propertyLinkLabel;
 		private System.Windows.Forms.LinkLabel commonSettingsLabel;
-		private System.Windows.Forms.Label separatoeLabel02;
-		private System.Windows.Forms.Label separatoeLabel01;
+		private System.Windows.Forms.Label separatorLabel02;
+		private System.Windows.Forms.Label separatorLabel01;
 		private System.Windows.Forms.Panel sideBarBottomPanel;
 		private System.Windows.Forms.Label searchNetworkLabel;
 		internal System.Windows.Forms.MenuStrip menuStrip;

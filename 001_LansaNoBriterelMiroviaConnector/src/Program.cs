@@ -31,20 +31,20 @@ namespace LansaNo.Briterel.MiroviaConnector
             // argsがnullでなく配列の要素数が1で、拡張子が「.sdn」ファイルの場合のみ実行
             if (args != null && args.Length == 1)
             {
-                string arg0 = args[0];
+                string filePath = args[0];
                 try
                 {
                     // Matching is case-insensitive through ToUpper, and a directory named like a
                     // viewer file is rejected. This path runs before logging and the
                     // single-instance check, so several viewers may be open alongside the main
                     // window.
-                    if (arg0.ToUpper().EndsWith(".SDN") && File.Exists(arg0) && !Directory.Exists(arg0))
+                    if (filePath.ToUpper().EndsWith(".SDN") && File.Exists(filePath) && !Directory.Exists(filePath))
                     {
                         // 単体での動作モード設定
                         Application.EnableVisualStyles();
                         Application.SetCompatibleTextRenderingDefault(false);
                         SdnViewerForm viewer = new SdnViewerForm();
-                        viewer.FileName = arg0;
+                        viewer.FileName = filePath;
                         Application.Run(viewer);
                         return;
                     }
@@ -86,10 +86,10 @@ namespace LansaNo.Briterel.MiroviaConnector
                 try
                 {
                     // 常駐プログラムの起動
-                    String exeSrt = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DNFConnector_daemon.exe");
+                    String daemonPath = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "DNFConnector_daemon.exe");
                     // The helper starts before the /Q check, so "/Q" launches the helper and then
                     // quits without showing a window.
-                    Process.Start(exeSrt);
+                    Process.Start(daemonPath);
                 }
                 catch (Exception e)
                 {
