@@ -13,6 +13,7 @@ using LansaNo.Briterel.MiroviaCommon.Util;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
 using LansaNo.Briterel.MiroviaCommon.Model.Remoting;
 using LansaNo.Briterel.MiroviaCommon.Model;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 
 namespace LansaNo.Briterel.MiroviaCommon.Controller {
   public class CaracalDeviceController : BaseController {
@@ -39,7 +40,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "本体初期化要求の送信に失敗");
         }
-        if (responseTelegram.ResponseCode != 0) {
+        if (responseTelegram.ResponseCode != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.ResponseCode,
                                               "24");
@@ -75,7 +76,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
         }
         // An AuthResult of 0 means success. With the stored password, Authenticated is not set and
         // nothing is saved; only the interactive path below does that.
-        if (responseTelegram.AuthResult == 0) {
+        if (responseTelegram.AuthResult == CaracalIFConstants.ResponseCodeSuccess) {
           return ProcessResult.Success;
         }
 
@@ -97,7 +98,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
               throw new BriterelException(BriterelErrorCode.CommunicationError,
                                           "アクセスパス認証要求の送信に失敗");
             }
-            if (responseTelegram.AuthResult != 0) {
+            if (responseTelegram.AuthResult != CaracalIFConstants.ResponseCodeSuccess) {
               MessagePopup.WarnPasswordIncorrect(owner);
               continue;
             }
@@ -221,7 +222,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
                                       "アクセスパス変更要求の送信に失敗");
         }
         // The local password is updated only after the device accepts the change with Result 0.
-        if (responseTelegram.Result != 0) {
+        if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.Result,
                                               "05");
@@ -249,7 +250,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "本体設定変更要求の送信に失敗");
         }
-        if (responseTelegram.Result != 0) {
+        if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.Result,
                                               "09");
@@ -275,7 +276,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "時刻設定変更要求の送信に失敗");
         }
-        if (responseTelegram.Result != 0) {
+        if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.Result,
                                               "07");
@@ -292,7 +293,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
       try {
         // The second argument picks the image source: 0 is used for the scanned image and 1 for
         // the stored image.
-        BriterelIpcClient.GetNameCardImage(deviceData.SerialNumber, 0);
+        BriterelIpcClient.GetNameCardImage(deviceData.SerialNumber, CaracalIFConstants.GetNameCardNormal);
         return ProcessResult.Success;
       } catch (Exception e) {
         OnException(e);
@@ -303,7 +304,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
 
     public ProcessResult GetStoredImage(DeviceManagementData deviceData) {
       try {
-        BriterelIpcClient.GetNameCardImage(deviceData.SerialNumber, 1);
+        BriterelIpcClient.GetNameCardImage(deviceData.SerialNumber, CaracalIFConstants.GetNameCardTemporary);
         return ProcessResult.Success;
       } catch (Exception e) {
         OnException(e);
@@ -330,7 +331,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
             throw new BriterelException(BriterelErrorCode.CommunicationError,
                                         "ネットワーク設定変更要求(変更)の送信に失敗");
           }
-          if (responseTelegram.Result != 0) {
+          if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
             MessagePopup.ErrorCaracalReturnCode(owner,
                                                 responseTelegram.Result,
                                                 "11");
@@ -372,7 +373,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
                                       "本体設定変更要求(データ保管枚数)の送信に失敗");
         }
 
-        if (responseTelegram.Result != 0) {
+        if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.Result,
                                               "09");
@@ -393,7 +394,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "ネットワーク設定変更要求(取得)の送信に失敗");
         }
-        if (responseTelegram.Result != 0) {
+        if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.Result,
                                               "11Get");
@@ -414,7 +415,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "エラーログ取得要求の送信に失敗");
         }
-        if (responseTelegram.ResponseCode != 0) {
+        if (responseTelegram.ResponseCode != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner, responseTelegram.ResponseCode,
                                               "15");
           return responseTelegram;
@@ -437,13 +438,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "ステータス情報取得要求の送信に失敗");
         }
-        if (responseTelegram.Result != 0) {
+        if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.Result,
                                               "13");
           // Result 117 is still reported as an error, but the telegram is returned so that callers
           // can read the status anyway. Every other nonzero result gives null.
-          if (responseTelegram.Result == 117) {
+          if (responseTelegram.Result == CaracalIFConstants.ResponseCodeScannerError) {
             return responseTelegram;
           } else {
             return null;
@@ -464,7 +465,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "本体設定情報取得要求の送信に失敗");
         }
-        if (responseTelegram.Result != 0) {
+        if (responseTelegram.Result != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                              responseTelegram.Result,
                                              "09Get");
@@ -508,7 +509,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "ファームウェア更新開始要求の送信に失敗");
         }
-        if (responseTelegram.ResponseCode != 0) {
+        if (responseTelegram.ResponseCode != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram.ResponseCode,
                                               "26");
@@ -521,7 +522,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "ファームウェアファイル送信要求の送信に失敗");
         }
-        if (responseTelegram2.ResponseCode != 0) {
+        if (responseTelegram2.ResponseCode != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
                                               responseTelegram2.ResponseCode,
                                               "28");
@@ -610,7 +611,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
       // ends the run as cancelled before any firmware is sent, so result 117 also blocks the
       // update.
       var status = this.GetStatusInformation(deviceData);
-      if (status == null || status.Result != 0) {
+      if (status == null || status.Result != CaracalIFConstants.ResponseCodeSuccess) {
         e.Cancel = true;
         return;
       }

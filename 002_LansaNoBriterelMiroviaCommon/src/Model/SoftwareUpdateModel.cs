@@ -47,7 +47,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model
             try
             {
                 //文字コードはUTF-8
-                Encoding encoding = Encoding.GetEncoding("UTF-8");
+                Encoding encoding = Encoding.GetEncoding(VersionCheckConstants.Encoding);
                 byte[] data = this.MakePostData(encoding, partNumber);
 
                 //アクセス先URL
@@ -98,7 +98,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model
             // UrlEncode leaves only ASCII characters (non-ASCII becomes %XX bytes of UTF-8), so
             // the ASCII conversion below loses nothing. For example, "AB 1" becomes "AB+1".
             string encodedPartnum = HttpUtility.UrlEncode(partnum, encoding);
-            string parameter = "partnum=" + encodedPartnum;
+            string parameter = VersionCheckConstants.RequestParamNamePartnum + "=" + encodedPartnum;
             byte[] data = Encoding.ASCII.GetBytes(parameter);
             return data;
         }
@@ -132,27 +132,27 @@ namespace LansaNo.Briterel.MiroviaCommon.Model
                 // earlier value.
                 foreach (XmlNode node in root.ChildNodes)
                 {
-                    if (node.Name == "result")
+                    if (node.Name == VersionCheckConstants.ResponseParamNameResult)
                     {
                         version.Result = node.InnerText;
                     }
-                    if (node.Name == "versioncode")
+                    if (node.Name == VersionCheckConstants.ResponseParamNameVersionCode)
                     {
                         version.VersionCode = node.InnerText;
                     }
-                    if (node.Name == "versionname")
+                    if (node.Name == VersionCheckConstants.ResponseParamNameVersionName)
                     {
                         version.VersionName = node.InnerText;
                     }
-                    if (node.Name == "url")
+                    if (node.Name == VersionCheckConstants.ResponseParamNameUrl)
                     {
                         version.Url = node.InnerText;
                     }
-                    if (node.Name == "updatetime")
+                    if (node.Name == VersionCheckConstants.ResponseParamNameUpdateTime)
                     {
                         version.UpdateTime = node.InnerText;
                     }
-                    if (node.Name == "rescode")
+                    if (node.Name == VersionCheckConstants.ResponseParamNameResponseCode)
                     {
                         version.ResponseCode = node.InnerText;
                     }

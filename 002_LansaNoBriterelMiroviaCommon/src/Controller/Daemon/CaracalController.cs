@@ -209,7 +209,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                                 if (caracalIF.Connected)
                                 {
                                     CC10ChangeDeviceSettingsResponseTelegram response = caracalIF.GetDeviceSettings();
-                                    if (response != null && response.Result == 0)
+                                    if (response != null && response.Result == CaracalIFConstants.ResponseCodeSuccess)
                                     {
                                         // 管理名称が変更されている場合は更新
                                         if (deviceData.DeviceName != response.DeviceName)
@@ -518,7 +518,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
         public CC14GetStatusResponseTelegram GetStatus()
         {
             CC14GetStatusResponseTelegram response = caracalIF.GetStatus();
-            if (response != null && response.Result == 0)
+            if (response != null && response.Result == CaracalIFConstants.ResponseCodeSuccess)
             {
                 // OK
                 return response;
@@ -527,7 +527,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
             if (response != null)
             {
                 // After a disconnect here, CheckContinue fails and the main loop ends.
-                if (response.Result == 102 || response.Result == 103)
+                if (response.Result == CaracalIFConstants.ResponseCodeUnconnectedError || response.Result == CaracalIFConstants.ResponseCodeUnauthenticatedError)
                 {
                     // アクセスパスエラーなら切断する。
                     caracalIF.Disconnect();
@@ -914,7 +914,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                         return;
                     }
 
-                    if (statusResponse.Result != 0)
+                    if (statusResponse.Result != CaracalIFConstants.ResponseCodeSuccess)
                     {
                         // エラー
                         CaracalLogger.GetLogger(caracalIF.LoggerName).Warn(string.Format("カラカル応答が不正です。({0})", statusResponse.Result));
@@ -961,11 +961,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                     {
                         // Arguments (0, 0) request the next scanned image and (1, n) request saved
                         // image n, as the two branches of this if select them.
-                        imageResponse = caracalIF.GetNameCardImage(0, 0);
+                        imageResponse = caracalIF.GetNameCardImage(CaracalIFConstants.GetNameCardNormal, 0);
                     }
                     else
                     {
-                        imageResponse = caracalIF.GetNameCardImage(1, transferCount);
+                        imageResponse = caracalIF.GetNameCardImage(CaracalIFConstants.GetNameCardTemporary, transferCount);
                     }
 
                     if (imageResponse == null)
@@ -978,7 +978,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                         caracalIF.Disconnect();
                         return;
                     }
-                    else if (imageResponse.ResponseCode == 118 || imageResponse.ResponseCode == 113)
+                    else if (imageResponse.ResponseCode == CaracalIFConstants.ResponseCodeInvalidImageFormatError || imageResponse.ResponseCode == CaracalIFConstants.ResponseCodeBusy)
                     {
                         // Codes 118 and 113 are retried after a one-second pause, up to four times
                         // per run of this loop; on the fifth such response the code falls through,
@@ -997,7 +997,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                     // guard for the "zero images" messages, which only appear on the first pass.
                     transferCount++;
 
-                    if (imageResponse.ResponseCode != 0)
+                    if (imageResponse.ResponseCode != CaracalIFConstants.ResponseCodeSuccess)
                     {
                         // エラー
                         CaracalLogger.GetLogger(caracalIF.LoggerName).Warn(string.Format("カラカル応答が不正です。({0})", imageResponse.ResponseCode));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using LansaNo.Briterel.MiroviaCommon.Constants;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
@@ -91,7 +92,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
             lock (this)
             {
                 DeviceManagementData device = new DeviceManagementData();
-                device.DeviceId = 3;
+                device.DeviceId = (int)DeviceIds.Caracal;
                 device.SerialNumber = caracalIf.SerialNumber;
                 device.FirmwareVersion = caracalIf.FwVersion.ToString(4);
 

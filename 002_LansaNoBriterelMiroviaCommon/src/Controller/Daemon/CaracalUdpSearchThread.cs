@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using LansaNo.Briterel.MiroviaCommon.Constants;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Model;
@@ -247,7 +249,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                         {
                             caracalIf.Disconnect();
                         }
-                        else if (tgm.ResponseCode != 0)
+                        else if (tgm.ResponseCode != CaracalIFConstants.ResponseCodeSuccess)
                         {
                             // A response code other than 0 counts as a refused connection.
                             CaracalLogger.GetLogger(caracalIf.LoggerName).Error("応答コードが成功以外。" + "code=" + tgm.ResponseCode.ToString());
@@ -302,7 +304,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
 
                         return tgm;
                     }
-                    else if (tgm.ResponseCode != 0)
+                    else if (tgm.ResponseCode != CaracalIFConstants.ResponseCodeSuccess)
                     {
                         Logger.Error("応答コードが成功以外。" + "code=" + tgm.ResponseCode.ToString());
                         caracalIf.Disconnect();
@@ -385,7 +387,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                 if (device == null)
                 {
                     device = new DeviceManagementData();
-                    device.DeviceId = 3;
+                    device.DeviceId = (int)DeviceIds.Caracal;
                     device.DeviceName = resp00.SerialNumber;
                     device.SerialNumber = resp00.SerialNumber;
                 }

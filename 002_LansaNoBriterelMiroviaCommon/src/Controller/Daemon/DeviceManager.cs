@@ -318,7 +318,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                 }
 
                 // カラカル用Controller開始
-                if (data.DeviceId == 3
+                if (data.DeviceId == (int)DeviceIds.Caracal
                     && !caracalControllerMap.ContainsKey(serialNo))
                 {
                     // CaracalControllerを開始
@@ -343,7 +343,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
             lock (lockObject)
             {
                 // カラカル用Controller終了
-                if (data.DeviceId == 3)
+                if (data.DeviceId == (int)DeviceIds.Caracal)
                 {
                     string serialNo = data.SerialNumber;
 
@@ -405,9 +405,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                                 continue;
                             }
 
-                            // A type 3 device with an IP address is skipped, so only the
+                            // A DNX100 with an IP address is skipped, so only the
                             // USB-attached kind launches the desktop software.
-                            if (data.DeviceId == 3
+                            if (data.DeviceId == (int)DeviceIds.Caracal
                                 && !String.IsNullOrEmpty(data.IpAddress))
                             {
                                 continue;
@@ -526,7 +526,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                     data.Password = managementData.Password;
                 }
 
-                if (data.DeviceId == 3)
+                if (data.DeviceId == (int)DeviceIds.Caracal)
                 {                    
                     CaracalController controller = GetCaracalController(data.SerialNumber);
                     if (controller != null)

@@ -59,7 +59,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public virtual byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             this.SetHeader(buf);
             return buf;
         }
@@ -69,7 +69,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public BaseCaracalTelegram()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = null;
             this.DataSize = 0;
         }
@@ -81,12 +81,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public BaseCaracalTelegram(byte[] bin)
         {
             int offset = 0;
-            this.CommandId = this.GetString(bin, offset, 2);
-            offset += 2;
-            this.CommandNumber = this.GetString(bin, offset, 2);
-            offset += 2;
-            this.DataSize = this.GetInt32(bin, offset, 4);
-            offset += 4;
+            this.CommandId = this.GetString(bin, offset, CaracalIFConstants.CommandIdLength);
+            offset += CaracalIFConstants.CommandIdLength;
+            this.CommandNumber = this.GetString(bin, offset, CaracalIFConstants.CommandNumberLength);
+            offset += CaracalIFConstants.CommandNumberLength;
+            this.DataSize = this.GetInt32(bin, offset, CaracalIFConstants.DataSizeLength);
+            offset += CaracalIFConstants.DataSizeLength;
         }
 
         /// <summary>
@@ -239,7 +239,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public static BaseCaracalTelegram FromBinary(byte[] bin)
         {
             var caracalTelegram = new BaseCaracalTelegram(bin);
-            if (caracalTelegram.CommandId != "CC")
+            if (caracalTelegram.CommandId != CaracalIFConstants.CaracalCommandId)
             {
                 return caracalTelegram;
             }
@@ -312,12 +312,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         protected int SetHeader(byte[] bin)
         {
             int offset = 0;
-            this.SetString(this.CommandId, bin, offset, 2);
-            offset += 2;
-            this.SetString(this.CommandNumber, bin, offset, 2);
-            offset += 2;
-            this.SetInt32(this.DataSize, bin, offset, 4);
-            offset += 4;
+            this.SetString(this.CommandId, bin, offset, CaracalIFConstants.CommandIdLength);
+            offset += CaracalIFConstants.CommandIdLength;
+            this.SetString(this.CommandNumber, bin, offset, CaracalIFConstants.CommandNumberLength);
+            offset += CaracalIFConstants.CommandNumberLength;
+            this.SetInt32(this.DataSize, bin, offset, CaracalIFConstants.DataSizeLength);
+            offset += CaracalIFConstants.DataSizeLength;
             return offset;
         }
     }

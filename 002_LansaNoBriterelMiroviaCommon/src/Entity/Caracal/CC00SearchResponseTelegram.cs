@@ -15,7 +15,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC00SearchResponseTelegram(byte[] bin)
             : base(bin)
         {
-            int offset = 0 + 8;
+            int offset = CaracalIFConstants.HeaderLength;
             this.SerialNumber = this.GetString(bin, offset, CaracalIFConstants.SerialNumberLength);
             offset += CaracalIFConstants.SerialNumberLength;
             this.IpAddress = this.GetIpAddress(bin, offset);

@@ -19,10 +19,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC02ConnectResponseTelegram(byte[] bin)
             : base(bin)
         {
-            int offset = 0 + 8;
+            int offset = CaracalIFConstants.HeaderLength;
             this.ResponseCode = this.GetInt32(bin, offset, CaracalIFConstants.ResponseCodeLength);
             offset += CaracalIFConstants.ResponseCodeLength;
-            if (this.ResponseCode != 0)
+            if (this.ResponseCode != CaracalIFConstants.ResponseCodeSuccess)
             {
                 return;
             }

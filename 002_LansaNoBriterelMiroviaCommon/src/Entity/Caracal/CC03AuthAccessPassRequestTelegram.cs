@@ -13,7 +13,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC03AuthAccessPassRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "03";
             this.DataSize = CaracalIFConstants.AccessPassLength;
         }
@@ -29,7 +29,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public override byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
             this.SetString(this.AccessPath, buf, offset, CaracalIFConstants.AccessPassLength);
             return buf;

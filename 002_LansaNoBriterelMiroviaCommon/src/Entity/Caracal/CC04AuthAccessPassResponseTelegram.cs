@@ -17,7 +17,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC04AuthAccessPassResponseTelegram(byte[] bin)
             : base(bin)
         {
-            int offset = 0 + 8;
+            int offset = CaracalIFConstants.HeaderLength;
             this.AuthResult = this.GetInt32(bin, offset, CaracalIFConstants.ResponseCodeLength);
         }
 

@@ -13,7 +13,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC07ChangeSystemTimeRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "07";
             this.DataSize = SystemTimeLength;
         }
@@ -54,7 +54,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public override byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
             this.SetInt32(this.Year, buf, offset, CaracalIFConstants.SystemTimeYearLength);
             offset += CaracalIFConstants.SystemTimeYearLength;

@@ -37,7 +37,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC09ChangeDeviceSettingsRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "09";
             this.DataSize = CaracalIFConstants.ChangeItemLength + CaracalIFConstants.DeviceNameLength
                 + CaracalIFConstants.DataSaveCountLength + CaracalIFConstants.FeedCounterLength;
@@ -69,7 +69,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public override byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
             this.SetInt32(this.Item, buf, offset, CaracalIFConstants.ChangeItemLength);
             offset += CaracalIFConstants.ChangeItemLength;

@@ -18,10 +18,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC10ChangeDeviceSettingsResponseTelegram(byte[] bin)
             : base(bin)
         {
-            int offset = 0 + 8;
+            int offset = CaracalIFConstants.HeaderLength;
             this.Result = this.GetInt32(bin, offset, CaracalIFConstants.DeviceSettingsResultLength);
             offset += CaracalIFConstants.DeviceSettingsResultLength;
-            if (this.Result != 0)
+            if (this.Result != CaracalIFConstants.ResponseCodeSuccess)
             {
                 return;
             }

@@ -55,7 +55,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC11ChangeNetworkSettingsRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "11";
             this.DataSize = CaracalIFConstants.ChangeItemLength + CaracalIFConstants.NetworkSettingEnabledLength
                 + CaracalIFConstants.TcpPortNumberLength + CaracalIFConstants.IpAddressLength
@@ -101,7 +101,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public override byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
             this.SetInt32(this.Item, buf, offset, CaracalIFConstants.ChangeItemLength);
             offset += CaracalIFConstants.ChangeItemLength;

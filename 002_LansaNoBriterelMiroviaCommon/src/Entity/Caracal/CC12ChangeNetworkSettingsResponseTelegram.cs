@@ -19,10 +19,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC12ChangeNetworkSettingsResponseTelegram(byte[] bin)
             : base(bin)
         {
-            int offset = 0 + 8;
+            int offset = CaracalIFConstants.HeaderLength;
             this.Result = this.GetInt32(bin, offset, CaracalIFConstants.ResponseCodeLength);
             offset += CaracalIFConstants.ResponseCodeLength;
-            if (this.Result != 0)
+            if (this.Result != CaracalIFConstants.ResponseCodeSuccess)
             {
                 return;
             }

@@ -35,10 +35,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC14GetStatusResponseTelegram(byte[] bin)
             : base(bin)
         {
-            int offset = 0 + 8;
+            int offset = CaracalIFConstants.HeaderLength;
             this.Result = this.GetInt32(bin, offset, CaracalIFConstants.GetStatusResultLength);
             offset += CaracalIFConstants.GetStatusResultLength;
-            if (this.Result != 0)
+            if (this.Result != CaracalIFConstants.ResponseCodeSuccess)
             {
                 return;
             }

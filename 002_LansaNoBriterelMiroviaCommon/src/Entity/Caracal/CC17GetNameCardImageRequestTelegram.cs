@@ -13,7 +13,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC17GetNameCardImageRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "17";
             this.DataSize = CaracalIFConstants.GetMethodLength + CaracalIFConstants.IndexLength;
         }
@@ -34,7 +34,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public override byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
             this.SetInt32(this.GetMethod, buf, offset, CaracalIFConstants.GetMethodLength);
             offset += CaracalIFConstants.GetMethodLength;

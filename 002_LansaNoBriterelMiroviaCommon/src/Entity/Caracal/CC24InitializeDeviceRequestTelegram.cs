@@ -1,3 +1,5 @@
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
+
 namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
 {
     /// <summary>
@@ -11,7 +13,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC24InitializeDeviceRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "24";
             this.DataSize = 0;
         }

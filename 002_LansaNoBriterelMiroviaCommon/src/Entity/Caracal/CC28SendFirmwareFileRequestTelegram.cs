@@ -18,7 +18,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC28SendFirmwareFileRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "28";
             this.DataSize = CaracalIFConstants.FileSizeLength;
         }
@@ -42,7 +42,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public override byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
             this.SetInt32(this.fileData.Length, buf, offset, CaracalIFConstants.FileSizeLength);
             offset += CaracalIFConstants.FileSizeLength;

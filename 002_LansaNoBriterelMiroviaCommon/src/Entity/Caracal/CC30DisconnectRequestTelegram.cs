@@ -1,3 +1,5 @@
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
+
 namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
 {
     /// <summary>
@@ -10,7 +12,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC30DisconnectRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "30";
             this.DataSize = 0;
         }

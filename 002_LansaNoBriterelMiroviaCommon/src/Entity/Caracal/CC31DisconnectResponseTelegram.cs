@@ -1,4 +1,5 @@
 using System;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 
 namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
 {
@@ -19,9 +20,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC31DisconnectResponseTelegram()
             : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "31";
-            this.DataSize = 4;
+            this.DataSize = CaracalIFConstants.ResponseCodeLength;
         }
 
         /// <summary>
@@ -31,9 +32,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         public CC31DisconnectResponseTelegram(byte[] bin)
             : base(bin)
         {
-            int offset = 0 + 8;
-            this.ResponseCode = this.GetInt32(bin, offset, 4);
-            offset += 4;
+            int offset = CaracalIFConstants.HeaderLength;
+            this.ResponseCode = this.GetInt32(bin, offset, CaracalIFConstants.ResponseCodeLength);
+            offset += CaracalIFConstants.ResponseCodeLength;
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// </summary>
         public CC99SearchRequestTelegram() : base()
         {
-            this.CommandId = "CC";
+            this.CommandId = CaracalIFConstants.CaracalCommandId;
             this.CommandNumber = "99";
             this.DataSize = CaracalIFConstants.SearchRequestIdentifyLength;
         }
@@ -24,7 +24,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <returns>バイナリデータ</returns>
         public override byte[] ToBinary()
         {
-            byte[] buf = new byte[8 + this.DataSize];
+            byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
             this.SetString(CaracalIFConstants.SearchRequestIdentify, buf, offset, CaracalIFConstants.SearchRequestIdentifyLength);
             return buf;

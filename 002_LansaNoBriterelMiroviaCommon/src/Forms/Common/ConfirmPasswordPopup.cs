@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using LansaNo.Briterel.MiroviaCommon.Constants;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
 
 namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
@@ -39,7 +40,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
         {
             // Four characters is the minimum. With empty or shorter text OK stays disabled, so the
             // OK button cannot return DialogResult.OK.
-            if (!String.IsNullOrEmpty(inputPasswardTextBox.Text) && inputPasswardTextBox.Text.Length >= 4)
+            if (!String.IsNullOrEmpty(inputPasswardTextBox.Text) && inputPasswardTextBox.Text.Length >= CommonConstants.PasswordMinLength)
             {
                 okButton.Enabled = true;
             }

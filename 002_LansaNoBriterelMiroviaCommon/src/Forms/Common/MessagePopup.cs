@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Dao;
 using LansaNo.Briterel.MiroviaCommon.Forms;
 using LansaNo.Briterel.MiroviaCommon.Model;
@@ -779,17 +780,17 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 		public static SDialogResult
 			ErrorCaracalReturnCode( IWin32Window owner , int returnCode , string commandNumber ) {
 			// Busy device: a transient state, so the user is told to wait or power-cycle.
-			if ( returnCode == 113 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeBusy ) {
 				string message =
 						"DNX100がビジー状態です。\r\nしばらくしても改善しない場合は、DNX100の電源を入れなおしてください。";
 				return SMessageBox.Warning(
 					owner , AppSettings.ApplicationName , message );
-			} else if ( returnCode == 117 ) {
+			} else if ( returnCode == CaracalIFConstants.ResponseCodeScannerError ) {
 				string message =
 						"DNX100のステータスが取得できません。\r\nしばらくしても改善しない場合は、DNX100の電源を入れなおしてください。";
 				return SMessageBox.Warning(
 					owner , AppSettings.ApplicationName , message );
-			} else if ( returnCode == 119 ) {
+			} else if ( returnCode == CaracalIFConstants.ResponseCodeScanning ) {
 				string message =
 						"DNX100はスキャン中です。\r\nしばらく待ってから再度実行してください。";
 				return SMessageBox.Warning(
@@ -866,7 +867,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 			ErrorCaracalConnect( IWin32Window owner , int returnCode ) {
 			// Here only 100 counts as in use by another user over USB. 101 falls through to the
 			// connect error E0414, unlike the other change handlers.
-			if ( returnCode == 100 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasUsbClientError ) {
 				string message =
 						"他のユーザーがUSB接続中のため、\r\nネットワークで利用できません。";
 
@@ -885,7 +886,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 		}
 		public static SDialogResult
 			ErrorCaracalChangePassword( IWin32Window owner , int returnCode ) {
-			if ( returnCode == 101 || returnCode == 100 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasLanClientError || returnCode == CaracalIFConstants.ResponseCodeHasUsbClientError ) {
 				string message =
 					string.Format(
 						"他のユーザーが使用中のため、\r\n"
@@ -908,7 +909,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 		}
 		public static SDialogResult
 			ErrorCaracalChangeSystemTimeSettings( IWin32Window owner , int returnCode ) {
-			if ( returnCode == 101 || returnCode == 100 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasLanClientError || returnCode == CaracalIFConstants.ResponseCodeHasUsbClientError ) {
 				string message =
 					string.Format(
 						"他のユーザーが使用中のため、\r\n"
@@ -946,7 +947,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 		}
 		public static SDialogResult
 			ErrorCaracalChangeDeviceSettings( IWin32Window owner , int returnCode ) {
-			if ( returnCode == 101 || returnCode == 100 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasLanClientError || returnCode == CaracalIFConstants.ResponseCodeHasUsbClientError ) {
 				string message =
 					string.Format(
 						"他のユーザーが使用中のため、\r\n"
@@ -969,7 +970,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 		}
 		public static SDialogResult
 			ErrorCaracalChangeNetworkSettings( IWin32Window owner , int returnCode ) {
-			if ( returnCode == 101 || returnCode == 100 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasLanClientError || returnCode == CaracalIFConstants.ResponseCodeHasUsbClientError ) {
 				string message =
 					string.Format(
 						"他のユーザーが使用中のため、\r\n"
@@ -1026,7 +1027,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 		}
 		public static SDialogResult
 			ErrorCaracalStartInitializeDevice( IWin32Window owner , int returnCode ) {
-			if ( returnCode == 101 || returnCode == 100 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasLanClientError || returnCode == CaracalIFConstants.ResponseCodeHasUsbClientError ) {
 				string message =
 					string.Format(
 						"他のユーザーが使用中のため、\r\n"
@@ -1052,13 +1053,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 				IWin32Window owner , int returnCode ) {
 			// 114 is checked before the busy codes. It maps to the warning about images not yet
 			// fetched, and that message carries no return code.
-			if ( returnCode == 114 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasTransferImageError ) {
 				return WarnCaracalCannotUpdate( owner );
 			}
 			// 100 and 101 both mean another user holds the device. They give a warning with the
 			// code in brackets, and no E-code is shown. Any other value is a hard error with this
 			// command's own E-code.
-			if ( returnCode == 101 || returnCode == 100 ) {
+			if ( returnCode == CaracalIFConstants.ResponseCodeHasLanClientError || returnCode == CaracalIFConstants.ResponseCodeHasUsbClientError ) {
 				string message =
 					string.Format(
 						"他のユーザーが使用中のため、\r\n"

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LansaNo.Briterel.MiroviaCommon.Constants;
 using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
@@ -49,7 +50,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
                     MessagePopup.WarnConnectFailed(this, ipAddress);
                     return;
                 }
-                if (response.ResponseCode != 0)
+                if (response.ResponseCode != CaracalIFConstants.ResponseCodeSuccess)
                 {
                     MessagePopup.ErrorCaracalReturnCode(this, response.ResponseCode, response.CommandNumber);
                     return;
@@ -61,7 +62,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
                 {
                     SystemDatabaseModel.Instance.InsertDeviceManagementData(new DeviceManagementData
                     {
-                        DeviceId = 3,
+                        DeviceId = (int)DeviceIds.Caracal,
                         SerialNumber = response.SerialNumber,
                         DeviceName = response.DeviceName,
                         FirmwareVersion = response.FwVersion.ToString(4),

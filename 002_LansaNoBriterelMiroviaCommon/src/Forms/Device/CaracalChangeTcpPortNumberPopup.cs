@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Forms.Common;
 using LansaNo.Briterel.MiroviaCommon.Util;
 
@@ -65,7 +66,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             try
             {
                 // Only the text changes here; portNumber is updated when OK is clicked.
-                this.portNumberTextBox.Text = 8449.ToString();
+                this.portNumberTextBox.Text = CaracalIFConstants.DefaultTcpPortNumber.ToString();
             }
             catch (Exception ex)
             {	// 予期しない例外
@@ -87,16 +88,16 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
                 // not 49151.
                 if (!int.TryParse(this.portNumberTextBox.Text, out tempPort))
                 {   // 数値以外が入力された場合、初期化する
-                    tempPort = 8449;
+                    tempPort = CaracalIFConstants.DefaultTcpPortNumber;
                 }
                 // ポートの範囲外の場合、範囲内に整える
-                if (tempPort < 1024)
+                if (tempPort < CaracalIFConstants.MinTcpPortNumber)
                 {   // ポート番号下限値設定
-                    portNumberTextBox.Text = 1024.ToString();
+                    portNumberTextBox.Text = CaracalIFConstants.MinTcpPortNumber.ToString();
                 }
-                else if (tempPort > 49151)
+                else if (tempPort > CaracalIFConstants.MaxTcpPortNumber)
                 {   // ポート番号上限値設定
-                    portNumberTextBox.Text = 49151.ToString();
+                    portNumberTextBox.Text = CaracalIFConstants.MaxTcpPortNumber.ToString();
                 }
                 else
                 {   // ポート番号設定

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using LansaNo.Briterel.MiroviaCommon.Constants;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Controller;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
@@ -252,7 +253,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             this.useNextIpRadioButton.Checked = true;
 
             // ゲートウェイを使わない(3)ときのみ、次のIPを使うのチェックをはずす
-            this.getAutoIpRadioButton.Checked = response.Exchange == 3;
+            this.getAutoIpRadioButton.Checked = response.Exchange == CaracalIFConstants.EnableNetworkGettingAuto;
 
             return ProcessResult.Success;
         }

@@ -5,6 +5,7 @@ using LansaNo.Briterel.MiroviaCommon.Util;
 using Microsoft.VisualBasic;
 using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 
 namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 {
@@ -186,7 +187,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
                 // When the device answers with result 102, the link is closed at once. The reply
                 // is still returned, so the caller can read the result, but it must reconnect
                 // before its next request.
-                if (responseTelegram.AuthResult == 102)
+                if (responseTelegram.AuthResult == CaracalIFConstants.ResponseCodeUnconnectedError)
                 {
                     this.Disconnect();
                 }
@@ -780,7 +781,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
                             CaracalLogger.GetLogger(this.LoggerName).Info("受信電文：\r\n" + tmpResTelegram.ToString());
 
                             //コマンド識別子が不正
-                            if (tmpResTelegram.CommandId != "CC")
+                            if (tmpResTelegram.CommandId != CaracalIFConstants.CaracalCommandId)
                             {
                                 CaracalLogger.GetLogger(this.LoggerName).Error("コマンド識別子不正(" + tmpResTelegram.CommandId + ")");
                             }

@@ -84,7 +84,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
                 this.client.EndConnect(result);
 
                 var response = (CC02ConnectResponseTelegram)this.SendRequest(new CC01ConnectRequestTelegram(), "02", AppSettings.CaracalRequestTimeoutSecond, AppSettings.CaracalRequestRetryCount);
-                if (response != null && response.ResponseCode == 0)
+                if (response != null && response.ResponseCode == CaracalIFConstants.ResponseCodeSuccess)
                 {
                     this.serialNumber = response.SerialNumber;
                     this.FwVersion = response.FwVersion;

@@ -12,6 +12,7 @@ using System.Reflection;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using System.Runtime.Serialization.Formatters;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 
 namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 {
@@ -68,7 +69,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
             if (xCaracalIF != null && xCaracalController != null)
             {
                 CC04AuthAccessPassResponseTelegram resultTelegram = xCaracalIF.AuthAccessPass(accessPass);
-                if (resultTelegram != null && resultTelegram.AuthResult == 0)
+                if (resultTelegram != null && resultTelegram.AuthResult == CaracalIFConstants.ResponseCodeSuccess)
                 {
                     xCaracalController.Authenticated = true;
                 }
@@ -194,10 +195,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
             {
                 switch (getMethod)
                 {
-                    case 0:
+                    case CaracalIFConstants.GetNameCardNormal:
                         controller.AddCaracalRequest(CaracalRequestCode.GetNameCardImage);
                         break;
-                    case 1:
+                    case CaracalIFConstants.GetNameCardTemporary:
                         controller.AddCaracalRequest(CaracalRequestCode.GetTemporaryImage);
                         break;
                 }

@@ -5,6 +5,7 @@ using LansaNo.Briterel.MiroviaCommon.Model.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Model;
+using LansaNo.Briterel.MiroviaCommon.Constants.Caracal;
 
 namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon.Sub
 {
@@ -45,7 +46,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon.Sub
                 }
 
                 // 認証結果OKならOK
-                if (authAccessPassResponse.AuthResult == 0)
+                if (authAccessPassResponse.AuthResult == CaracalIFConstants.ResponseCodeSuccess)
                 {
                     // パスワードが保存されていれば削除する
                     if (!String.IsNullOrEmpty(caracalController.DeviceData.Password))
@@ -79,7 +80,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon.Sub
                 }
 
                 // 認証結果OKならOK
-                if (authAccessPassResponse.AuthResult == 0)
+                if (authAccessPassResponse.AuthResult == CaracalIFConstants.ResponseCodeSuccess)
                 {
                     return ProcessResult.Success;
                 }
