@@ -13,7 +13,7 @@ namespace LansaNo.Briterel.Mirovia.Tests
         [Fact]
         public void RequestsWriteTheHeaderAndTheirFields()
         {
-            byte[] auth = new CC03AuthAccessPassRequestTelegram { AccessPath = "pass1234" }.ToBinary();
+            byte[] auth = new CC03AuthAccessPassRequestTelegram { AccessPass = "pass1234" }.ToBinary();
             Assert.Equal("CC03", Encoding.ASCII.GetString(auth, 0, 4));
             Assert.Equal(new byte[] { 20, 0, 0, 0 }, auth.Skip(4).Take(4));
             Assert.Equal(28, auth.Length);

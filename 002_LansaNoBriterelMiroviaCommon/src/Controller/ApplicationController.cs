@@ -46,8 +46,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
             {
                 if (fe.ErrorCode == BriterelErrorCode.DatabaseError)
                 {
-                    BriterelException fee = new BriterelException(BriterelErrorCode.SystemDatabaseError, fe.Message, fe);
-                    OnException(fee);
+                    BriterelException systemDatabaseError = new BriterelException(BriterelErrorCode.SystemDatabaseError, fe.Message, fe);
+                    OnException(systemDatabaseError);
                 }
                 else
                 {
@@ -132,9 +132,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
                     {
                         deviceInfoList = BriterelIpcClient.ListDevices();
                     }
-                    catch (Exception listDEvicesFail)
+                    catch (Exception ex)
                     {
-                        Logger.Error("常駐問い合わせに失敗", listDEvicesFail);
+                        Logger.Error("常駐問い合わせに失敗", ex);
                         deviceInfoList = new List<DeviceManagementData>();
                     }
 
@@ -319,7 +319,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
             string dlPath = Path.Combine(Path.GetTempPath(),
                                          Path.GetRandomFileName(),
                                          fileName);
-            DownloadFirmaware(versionCheckData.Url, dlPath, worker);
+            DownloadFirmware(versionCheckData.Url, dlPath, worker);
             if (worker.CancellationPending)
             {
                 // 処理がキャンセルされた
@@ -408,7 +408,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
             MessagePopup.WarnCaracalCannotUpdate(owner);
         }
 
-        private void DownloadFirmaware(string url, string savePath, BackgroundWorker backgroundWorker)
+        private void DownloadFirmware(string url, string savePath, BackgroundWorker backgroundWorker)
         {
             WebRequest request = WebRequest.Create(url);
             request.Method = "GET";

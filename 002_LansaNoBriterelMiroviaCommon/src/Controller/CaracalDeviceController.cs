@@ -180,13 +180,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           // When a password was in use, the current one must be re-entered and match the stored
           // value before any change is sent.
           if (isUsePasswordBefore) {
-            using (var e = new CaracalInputAccessPassPopup()) {
-              e.topMessageLabel.Text = "現在のパスワードを入力してください。";
+            using (var currentPasswordPopup = new CaracalInputAccessPassPopup()) {
+              currentPasswordPopup.topMessageLabel.Text = "現在のパスワードを入力してください。";
               while (true) {
-                if (e.ShowDialog() != DialogResult.OK) {
+                if (currentPasswordPopup.ShowDialog() != DialogResult.OK) {
                   return ProcessResult.Cancel;
                 }
-                if (e.InputAccessPass == deviceData.Password) {
+                if (currentPasswordPopup.InputAccessPass == deviceData.Password) {
                   break;
                 } else {
                   MessagePopup.WarnPasswordIncorrect(owner);
@@ -354,7 +354,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           // The restart notice is shown only for devices with a known IpAddress, since the new
           // network settings apply only after the device restarts.
           if (!String.IsNullOrEmpty(deviceData.IpAddress)) {
-            MessagePopup.InfoCaracalNeedRestartNetowrkSettings(owner);
+            MessagePopup.InfoCaracalNeedRestartNetworkSettings(owner);
           }
         }
         return ProcessResult.Success;
@@ -516,15 +516,15 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
           return ProcessResult.Fail;
         }
 
-        var responseTelegram2
+        var sendFileResponseTelegram
                    = BriterelIpcClient.SendFirmwareFile(serialNumber, updateFilePath);
-        if (responseTelegram2 == null) {
+        if (sendFileResponseTelegram == null) {
           throw new BriterelException(BriterelErrorCode.CommunicationError,
                                       "ファームウェアファイル送信要求の送信に失敗");
         }
-        if (responseTelegram2.ResponseCode != CaracalIFConstants.ResponseCodeSuccess) {
+        if (sendFileResponseTelegram.ResponseCode != CaracalIFConstants.ResponseCodeSuccess) {
           MessagePopup.ErrorCaracalReturnCode(owner,
-                                              responseTelegram2.ResponseCode,
+                                              sendFileResponseTelegram.ResponseCode,
                                               "28");
           return ProcessResult.Fail;
         }
@@ -644,13 +644,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller {
       progressReport[1] = "DNX100を再起動しています";
       bw.ReportProgress(0, progressReport);
 
-      var limitTime = DateTime.Now;
+      var startTime = DateTime.Now;
       var restarted = false;
 
       // Polls for up to 180000 ms (three minutes), every 500 ms, until the device with the same
       // serial number has left the list and is listed again; its return to the list is taken as
       // a finished restart.
-      while ((DateTime.Now - limitTime).TotalMilliseconds < 180000d) {
+      while ((DateTime.Now - startTime).TotalMilliseconds < 180000d) {
         Thread.Sleep(500);
         var deviceList = BriterelIpcClient.ListDevices();
         var found = false;

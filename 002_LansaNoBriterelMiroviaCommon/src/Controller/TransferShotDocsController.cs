@@ -153,9 +153,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
                         // Extract処理完了判定
                         if (e2.EventType == ZipProgressEventType.Extracting_AfterExtractEntry)
                         {
-                            int child = (e2.EntriesExtracted * 100 / e2.EntriesTotal);
-                            percent = (int)(child * 0.8);
-                            message = String.Format("SDNファイルを解凍しています。({0}%)", child);
+                            int extractedPercent = (e2.EntriesExtracted * 100 / e2.EntriesTotal);
+                            percent = (int)(extractedPercent * 0.8);
+                            message = String.Format("SDNファイルを解凍しています。({0}%)", extractedPercent);
                             backgroundWorker.ReportProgress(percent, message);
                         }
 

@@ -159,8 +159,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Dao
 SELECT LAST_INSERT_ROWID();
 ";
             // SQLの実行
-            var sender = new SqlExecutor(sql, connection);
-            return Convert.ToInt32(sender.ExecuteScaler());
+            var executor = new SqlExecutor(sql, connection);
+            return Convert.ToInt32(executor.ExecuteScalar());
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ PRAGMA integrity_check(1);
 ";
             // SQLの実行
             var executor = new SqlExecutor(sql, connection);
-            var result = executor.ExecuteScaler();
+            var result = executor.ExecuteScalar();
             if (result == null)
             {
                 return string.Empty;
@@ -231,8 +231,8 @@ VACUUM;
 REINDEX;
 ";
             // SQLの実行
-            var vacExecutor = new SqlExecutor(sqlReIndex, connection);
-            vacExecutor.ExecuteNonQuery();
+            var reIndexExecutor = new SqlExecutor(sqlReIndex, connection);
+            reIndexExecutor.ExecuteNonQuery();
         }
 
         /// <summary>

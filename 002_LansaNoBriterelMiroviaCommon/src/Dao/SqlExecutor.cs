@@ -53,7 +53,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Dao
         /// SQL ステートメントを実行し、最初の行の最初の列を返します。
         /// </summary>
         /// <returns>最初の行の最初の列の値。行がない場合は null</returns>
-        public object ExecuteScaler()
+        public object ExecuteScalar()
         {
             using (this.command)
             {
@@ -67,9 +67,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Dao
         /// </summary>
         /// <typeparam name="T">戻り値の型</typeparam>
         /// <returns>最初の行の最初の列の値。行がない場合は既定値</returns>
-        public T ExecuteScaler<T>()
+        public T ExecuteScalar<T>()
         {
-            object result = ExecuteScaler();
+            object result = ExecuteScalar();
             if (result == null)
             {
                 return default(T);

@@ -98,7 +98,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model
 
         public int CountDeviceManagementByDeviceId(DeviceIds deviceId)
         {
-            return this.deviceManagementDao.CountByDevicedId(deviceId);
+            return this.deviceManagementDao.CountByDeviceId(deviceId);
         }
 
         public void InsertDeviceManagementData(DeviceManagementData data)

@@ -1097,10 +1097,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
 
                 // The menu is re-enabled before the modal dialog opens so it stays usable while
                 // the dialog is shown.
-                using (CaracalPropertyPopup cpPopup = new CaracalPropertyPopup(deviceData))
+                using (CaracalPropertyPopup popup = new CaracalPropertyPopup(deviceData))
                 {
                     DummyForm.Instance.contextMenuStrip.Enabled = true;
-                    if (cpPopup.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    if (popup.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         DeviceManager.Instance.DeviceListChanged = true;
                     }
@@ -1128,38 +1128,38 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
             {
                 ToolStripMenuItem mi = sender as ToolStripMenuItem;
                 // The first three drop-down items are expected in this fixed order.
-                ToolStripMenuItem tsmi0 = mi.DropDownItems[0] as ToolStripMenuItem; //アクセスパスの入力
-                ToolStripMenuItem tsmi1 = mi.DropDownItems[1] as ToolStripMenuItem; //未送信画像取得
-                ToolStripMenuItem tsmi2 = mi.DropDownItems[2] as ToolStripMenuItem; //カラカルの状態
+                ToolStripMenuItem inputAccessPassMenuItem = mi.DropDownItems[0] as ToolStripMenuItem; //アクセスパスの入力
+                ToolStripMenuItem getDataMenuItem = mi.DropDownItems[1] as ToolStripMenuItem; //未送信画像取得
+                ToolStripMenuItem propertyMenuItem = mi.DropDownItems[2] as ToolStripMenuItem; //プロパティ
 
                 switch (caracalStatus)
                 {
                     case CaracalStatus.Normal:
-                        tsmi0.Visible = false;
-                        tsmi1.Visible = false;
-                        tsmi2.Visible = true;
+                        inputAccessPassMenuItem.Visible = false;
+                        getDataMenuItem.Visible = false;
+                        propertyMenuItem.Visible = true;
                         break;
                     case CaracalStatus.HasData:
-                        tsmi0.Visible = false;
-                        tsmi1.Visible = true;
-                        tsmi2.Visible = true;
+                        inputAccessPassMenuItem.Visible = false;
+                        getDataMenuItem.Visible = true;
+                        propertyMenuItem.Visible = true;
                         break;
                     case CaracalStatus.Denied:
-                        tsmi0.Visible = true;
-                        tsmi1.Visible = false;
-                        tsmi2.Visible = true;
+                        inputAccessPassMenuItem.Visible = true;
+                        getDataMenuItem.Visible = false;
+                        propertyMenuItem.Visible = true;
                         break;
                     default:
-                        tsmi0.Visible = false;
-                        tsmi1.Visible = false;
-                        tsmi2.Visible = true;
+                        inputAccessPassMenuItem.Visible = false;
+                        getDataMenuItem.Visible = false;
+                        propertyMenuItem.Visible = true;
                         break;
                 }
 
                 // A pending image shows the fetch item whatever the status is.
                 if (HasTransferImage)
                 {
-                    tsmi1.Visible = true;
+                    getDataMenuItem.Visible = true;
                 }
             }
             catch (Exception ex)

@@ -112,20 +112,20 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                 if (device.SerialNumber != string.Empty && device.SerialNumber != null)
                 {
                     SystemDatabaseModel systemModel = SystemDatabaseModel.Instance;
-                    DeviceManagementData dummy = systemModel.GetDeviceManagement(device.SerialNumber);
+                    DeviceManagementData storedDevice = systemModel.GetDeviceManagement(device.SerialNumber);
 
                     // If the device is already known, the static IP and port saved in the database
                     // win over the address it reported. This keeps an address the user set by hand
                     // from being lost on reconnect.
-                    if (dummy != null)
+                    if (storedDevice != null)
                     {
-                        dummy.DeviceName = caracalIf.DeviceName;
-                        systemModel.UpdateDeviceManagementData(dummy);
+                        storedDevice.DeviceName = caracalIf.DeviceName;
+                        systemModel.UpdateDeviceManagementData(storedDevice);
 
                         //メモリにも反映
                         device.DeviceName  = caracalIf.DeviceName;
-                        device.StaticIp = dummy.StaticIp;
-                        device.StaticPortNumber = dummy.StaticPortNumber;
+                        device.StaticIp = storedDevice.StaticIp;
+                        device.StaticPortNumber = storedDevice.StaticPortNumber;
                     }
                     else
                     {

@@ -414,11 +414,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                             }
 
                             // PCソフト起動処理
-                            string parentDiectory = Path.GetDirectoryName(Application.ExecutablePath); // このアプリケーションのディレクトリを取得する
+                            string parentDirectory = Path.GetDirectoryName(Application.ExecutablePath); // このアプリケーションのディレクトリを取得する
                             // The option is quoted so spaces survive; e.g. serial ABC gives the
                             // option "/serial:ABC" with quotes. As one command line, the path is
                             // quoted too.
-                            string exeName = Path.Combine(parentDiectory, AppSettings.ApplicationExeFileName);
+                            string exeName = Path.Combine(parentDirectory, AppSettings.ApplicationExeFileName);
                             string exeOption = "\"/serial:" + data.SerialNumber + "\"";
                             Logger.Info("PCソフトを起動。コマンド：" + exeName + " " + exeOption);
 

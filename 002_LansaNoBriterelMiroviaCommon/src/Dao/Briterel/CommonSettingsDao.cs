@@ -58,7 +58,7 @@ WHERE
 ";
             var executor = new SqlExecutor(sql, Connection);
             executor.AddParameter("@settings_key", key);
-            return executor.ExecuteScaler<string>();
+            return executor.ExecuteScalar<string>();
         }
 
         /// <summary>

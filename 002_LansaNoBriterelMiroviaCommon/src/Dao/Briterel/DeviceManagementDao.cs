@@ -91,12 +91,12 @@ CREATE TABLE IF NOT EXISTS device_management
         /// </summary>
         /// <param name="deviceId">デバイスの種類</param>
         /// <returns>登録数</returns>
-        public int CountByDevicedId(DeviceIds deviceId)
+        public int CountByDeviceId(DeviceIds deviceId)
         {
             string sql = "SELECT COUNT(*) FROM device_management WHERE device_id = @device_id;";
             var executor = new SqlExecutor(sql, Connection);
             executor.AddParameter("@device_id", (int)deviceId);
-            return Convert.ToInt32(executor.ExecuteScaler());
+            return Convert.ToInt32(executor.ExecuteScalar());
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <summary>
         /// 認証に使用するアクセスパスを設定、取得します。
         /// </summary>
-        public string AccessPath { get; set; }
+        public string AccessPass { get; set; }
 
         /// <summary>
         /// 通信データをバイナリデータ形式に変換します。
@@ -31,7 +31,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         {
             byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
-            this.SetString(this.AccessPath, buf, offset, CaracalIFConstants.AccessPassLength);
+            this.SetString(this.AccessPass, buf, offset, CaracalIFConstants.AccessPassLength);
             return buf;
         }
     }

@@ -21,7 +21,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         /// <summary>
         /// 新しいアクセスパスを設定、取得します。
         /// </summary>
-        public string NewAccessPath { get; set; }
+        public string NewAccessPass { get; set; }
 
         /// <summary>
         /// 通信データをバイナリデータ形式に変換します。
@@ -31,7 +31,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         {
             byte[] buf = new byte[CaracalIFConstants.HeaderLength + this.DataSize];
             int offset = this.SetHeader(buf);
-            this.SetString(this.NewAccessPath, buf, offset, CaracalIFConstants.AccessPassLength);
+            this.SetString(this.NewAccessPass, buf, offset, CaracalIFConstants.AccessPassLength);
             return buf;
         }
     }

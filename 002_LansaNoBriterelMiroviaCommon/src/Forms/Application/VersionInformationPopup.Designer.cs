@@ -121,7 +121,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Application
             this.licenceScrollPanel.Margin = new System.Windows.Forms.Padding(0);
             this.licenceScrollPanel.Name = "licenceScrollPanel";
             this.licenceScrollPanel.ScrollBarVisibleMode = LansaNo.Briterel.MiroviaCommon.Windows.Forms.ScrollBarVisibleMode.Always;
-            this.licenceScrollPanel.ShowVeticalScrollBar = true;
+            this.licenceScrollPanel.ShowVerticalScrollBar = true;
             this.licenceScrollPanel.Size = new System.Drawing.Size(534, 125);
             this.licenceScrollPanel.SuspendLayoutFlag = false;
             this.licenceScrollPanel.TabIndex = 3;

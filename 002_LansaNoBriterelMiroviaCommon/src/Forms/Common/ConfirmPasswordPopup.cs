@@ -13,16 +13,16 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
     {
         public String InputPassword
         {
-            get { return this.inputPasswardTextBox.Text; }
+            get { return this.inputPasswordTextBox.Text; }
             // Assigning raises TextChanged, so a preset value also updates whether OK is enabled.
-            set { this.inputPasswardTextBox.Text = value; }
+            set { this.inputPasswordTextBox.Text = value; }
         }
         
         private IContainer components;
         private SButton cancelButton;
         private SButton okButton;
-        private STextBox inputPasswardTextBox;
-        private System.Windows.Forms.Label inputPasswardLabel;
+        private STextBox inputPasswordTextBox;
+        private System.Windows.Forms.Label inputPasswordLabel;
         private Label messageLabel;
 
         public ConfirmPasswordPopup()
@@ -30,7 +30,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
             InitializeComponent();
         }
 
-        private void inputPasswardTextBox_TextChanged(object sender, EventArgs e)
+        private void inputPasswordTextBox_TextChanged(object sender, EventArgs e)
         {
             // This runs on every change, so deleting text below four characters disables OK again.
             this.SetEnabled();
@@ -40,7 +40,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
         {
             // Four characters is the minimum. With empty or shorter text OK stays disabled, so the
             // OK button cannot return DialogResult.OK.
-            if (!String.IsNullOrEmpty(inputPasswardTextBox.Text) && inputPasswardTextBox.Text.Length >= CommonConstants.PasswordMinLength)
+            if (!String.IsNullOrEmpty(inputPasswordTextBox.Text) && inputPasswordTextBox.Text.Length >= CommonConstants.PasswordMinLength)
             {
                 okButton.Enabled = true;
             }
@@ -73,8 +73,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
         {
             this.cancelButton = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton();
             this.okButton = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton();
-            this.inputPasswardTextBox = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.STextBox();
-            this.inputPasswardLabel = new System.Windows.Forms.Label();
+            this.inputPasswordTextBox = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.STextBox();
+            this.inputPasswordLabel = new System.Windows.Forms.Label();
             this.messageLabel = new System.Windows.Forms.Label();
             this.bottomPanel.SuspendLayout();
             this.centerPanel.SuspendLayout();
@@ -91,8 +91,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
             // 
             // centerPanel
             // 
-            this.centerPanel.Controls.Add(this.inputPasswardTextBox);
-            this.centerPanel.Controls.Add(this.inputPasswardLabel);
+            this.centerPanel.Controls.Add(this.inputPasswordTextBox);
+            this.centerPanel.Controls.Add(this.inputPasswordLabel);
             this.centerPanel.Location = new System.Drawing.Point(0, 30);
             this.centerPanel.Size = new System.Drawing.Size(408, 51);
             // 
@@ -130,25 +130,25 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common
             this.okButton.Text = "O　K";
             this.okButton.UseVisualStyleBackColor = true;
             // 
-            // inputPasswardTextBox
+            // inputPasswordTextBox
             // 
-            this.inputPasswardTextBox.AcceptKeys = LansaNo.Briterel.MiroviaCommon.Windows.Forms.AcceptKeys.All;
-            this.inputPasswardTextBox.Location = new System.Drawing.Point(125, 13);
-            this.inputPasswardTextBox.MaxLength = 131071;
-            this.inputPasswardTextBox.Name = "inputPasswardTextBox";
-            this.inputPasswardTextBox.PasswordChar = '●';
-            this.inputPasswardTextBox.Size = new System.Drawing.Size(260, 25);
-            this.inputPasswardTextBox.TabIndex = 10;
-            this.inputPasswardTextBox.TextChanged += new System.EventHandler(this.inputPasswardTextBox_TextChanged);
+            this.inputPasswordTextBox.AcceptKeys = LansaNo.Briterel.MiroviaCommon.Windows.Forms.AcceptKeys.All;
+            this.inputPasswordTextBox.Location = new System.Drawing.Point(125, 13);
+            this.inputPasswordTextBox.MaxLength = 131071;
+            this.inputPasswordTextBox.Name = "inputPasswordTextBox";
+            this.inputPasswordTextBox.PasswordChar = '●';
+            this.inputPasswordTextBox.Size = new System.Drawing.Size(260, 25);
+            this.inputPasswordTextBox.TabIndex = 10;
+            this.inputPasswordTextBox.TextChanged += new System.EventHandler(this.inputPasswordTextBox_TextChanged);
             // 
-            // inputPasswardLabel
+            // inputPasswordLabel
             // 
-            this.inputPasswardLabel.AutoSize = true;
-            this.inputPasswardLabel.Location = new System.Drawing.Point(23, 17);
-            this.inputPasswardLabel.Name = "inputPasswardLabel";
-            this.inputPasswardLabel.Size = new System.Drawing.Size(68, 18);
-            this.inputPasswardLabel.TabIndex = 9;
-            this.inputPasswardLabel.Text = "パスワード";
+            this.inputPasswordLabel.AutoSize = true;
+            this.inputPasswordLabel.Location = new System.Drawing.Point(23, 17);
+            this.inputPasswordLabel.Name = "inputPasswordLabel";
+            this.inputPasswordLabel.Size = new System.Drawing.Size(68, 18);
+            this.inputPasswordLabel.TabIndex = 9;
+            this.inputPasswordLabel.Text = "パスワード";
             // 
             // messageLabel
             // 

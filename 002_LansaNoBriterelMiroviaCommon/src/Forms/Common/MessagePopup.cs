@@ -32,7 +32,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 				owner , AppSettings.ApplicationName , message );
 		}
 		public static SDialogResult
-			InfoCaracalNeedRestartNetowrkSettings( IWin32Window owner ) {
+			InfoCaracalNeedRestartNetworkSettings( IWin32Window owner ) {
 			var message =
 				"LAN接続中のネットワーク設定の変更には、本体の再起動が必要になります。\r\n"
 				+ "再起動は、電源を落として、再度入れなおすことで完了します。\r\n"
@@ -309,7 +309,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 		/// it should read.
 		/// </summary>
 		public static SDialogResult
-			WarnInvalidExtention( IWin32Window owner , string ext ) {
+			WarnInvalidExtension( IWin32Window owner , string ext ) {
 			var message = "{0}ファイルを選択してください。";
 			return SMessageBox.Warning(
 				owner , AppSettings.ApplicationName , string.Format( message , ext ) );
@@ -835,7 +835,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 
 			case "15":
 			case "16":
-				return ErrorCaracalGetErroLog( owner , returnCode );
+				return ErrorCaracalGetErrorLog( owner , returnCode );
 
 			case "24":
 			case "25":
@@ -1015,7 +1015,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Common {
 				owner , AppSettings.ApplicationName , message );
 		}
 		public static SDialogResult
-			ErrorCaracalGetErroLog( IWin32Window owner , int returnCode ) {
+			ErrorCaracalGetErrorLog( IWin32Window owner , int returnCode ) {
 			string message =
 				string.Format(
 					"DNX100からエラーログを取得できませんでした。({0})\r\n"

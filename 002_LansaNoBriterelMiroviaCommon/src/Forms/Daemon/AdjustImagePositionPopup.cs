@@ -88,7 +88,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ScanImageListPopup_Load(object sender, EventArgs e)
+        private void AdjustImagePositionPopup_Load(object sender, EventArgs e)
         {
             try
             {
@@ -253,22 +253,22 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
                 // Border values are in image pixels, so they are scaled before they become panel
                 // coordinates. With rect.Top 0, Top 10 and a scale of 0.2, the line sits at y = 2.
                 // The shaded band runs from the top of the panel down to that line.
-                var p1 = new Point(0, (int)((decimal)rect.Top + (decimal)padding.Top * scale));
-                var p2 = new Point(panel.ClientSize.Width, (int)((decimal)rect.Top + (decimal)padding.Top * scale));
-                var rect1 = new Rectangle(new Point(0, 0), new Size(p2.X, p1.Y));
-                e.Graphics.FillRectangle(brush, rect1);
+                var topLeft = new Point(0, (int)((decimal)rect.Top + (decimal)padding.Top * scale));
+                var topRight = new Point(panel.ClientSize.Width, (int)((decimal)rect.Top + (decimal)padding.Top * scale));
+                var topBand = new Rectangle(new Point(0, 0), new Size(topRight.X, topLeft.Y));
+                e.Graphics.FillRectangle(brush, topBand);
 
                 // The fill starts at the bottom border line and covers everything below it.
                 // Whatever reaches past the panel edge is clipped.
-                var p01 = new Point(0, (int)((decimal)rect.Bottom - ((decimal)padding.Bottom * scale)));
-                var p02 = new Point(panel.ClientSize.Width, (int)((decimal)rect.Bottom - (decimal)padding.Bottom * scale));
-                var rect2 = new Rectangle(p01, new Size(p02.X, p01.Y));
-                e.Graphics.FillRectangle(brush, rect2);
+                var bottomLeft = new Point(0, (int)((decimal)rect.Bottom - ((decimal)padding.Bottom * scale)));
+                var bottomRight = new Point(panel.ClientSize.Width, (int)((decimal)rect.Bottom - (decimal)padding.Bottom * scale));
+                var bottomBand = new Rectangle(bottomLeft, new Size(bottomRight.X, bottomLeft.Y));
+                e.Graphics.FillRectangle(brush, bottomBand);
 
                 // The lines are drawn after both fills, so the semi-transparent shading never dims
                 // them.
-                e.Graphics.DrawLine(pen, p01, p02);
-                e.Graphics.DrawLine(pen, p1, p2);
+                e.Graphics.DrawLine(pen, bottomLeft, bottomRight);
+                e.Graphics.DrawLine(pen, topLeft, topRight);
             }
         }
 
@@ -567,7 +567,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ボーダー値の調整";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.ScanImageListPopup_Load);
+            this.Load += new System.EventHandler(this.AdjustImagePositionPopup_Load);
             this.bottomPanel.ResumeLayout(false);
             this.centerPanel.ResumeLayout(false);
             this.centerPanel.PerformLayout();

@@ -121,12 +121,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 				{
 					if (this.notifyIcon.Tag is string)
 					{
-						string text = this.notifyIcon.Tag as string;
-						if (!string.IsNullOrEmpty(text))
+						string fileName = this.notifyIcon.Tag as string;
+						if (!string.IsNullOrEmpty(fileName))
 						{
 							new Process
 							{
-								StartInfo = new ProcessStartInfo(text)
+								StartInfo = new ProcessStartInfo(fileName)
 							}.Start();
 						}
 					}
@@ -139,9 +139,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 							{
 								new ApplicationController(this).UpdateCaracalFirmware(versionCheckData);
 							}
-							catch (Exception e2)
+							catch (Exception ex)
 							{
-								MessagePopup.ErrorRaiseException(null, e2);
+								MessagePopup.ErrorRaiseException(null, ex);
 							}
 						}
 					}
@@ -188,8 +188,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					for (int i = list.Count - 1; i >= 0; i--)
 					{
 						CaracalController caracalController = list[i];
-						ToolStripMenuItem value = this.CreateCaracalMenuItem(caracalController);
-						this.contextMenuStrip.Items.Insert(0, value);
+						ToolStripMenuItem menuItem = this.CreateCaracalMenuItem(caracalController);
+						this.contextMenuStrip.Items.Insert(0, menuItem);
 					}
 				}
 				else
@@ -197,9 +197,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					this.toolStripSeparator.Visible = false;
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				MessagePopup.ErrorRaiseException(null, e2);
+				MessagePopup.ErrorRaiseException(null, ex);
 			}
 		}
 
@@ -209,34 +209,34 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 
 		private ToolStripMenuItem CreateCaracalMenuItem(CaracalController controller)
 		{
-			ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
-			ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem();
-			ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem();
-			ToolStripMenuItem toolStripMenuItem4 = new ToolStripMenuItem();
-			toolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+			ToolStripMenuItem caracalMenuItem = new ToolStripMenuItem();
+			ToolStripMenuItem inputAccessPassMenuItem = new ToolStripMenuItem();
+			ToolStripMenuItem getDataMenuItem = new ToolStripMenuItem();
+			ToolStripMenuItem propertyMenuItem = new ToolStripMenuItem();
+			caracalMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 			{
-				toolStripMenuItem2,
-				toolStripMenuItem3,
-				toolStripMenuItem4
+				inputAccessPassMenuItem,
+				getDataMenuItem,
+				propertyMenuItem
 			});
-			toolStripMenuItem.Text = controller.DeviceName;
-			toolStripMenuItem.Tag = controller;
-			toolStripMenuItem.Name = controller.SerialNumber + "MenuItem";
-			toolStripMenuItem.Size = new Size(209, 114);
-			toolStripMenuItem.DropDownOpening += controller.caracalNotifyIconContextMenuStrip_Opening;
-			toolStripMenuItem2.Name = "inputAccessPassToolStripMenuItem";
-			toolStripMenuItem2.Size = new Size(208, 22);
-			toolStripMenuItem2.Text = "パスワード入力";
-			toolStripMenuItem2.Click += controller.inputAccessPassToolStripMenuItem_Click;
-			toolStripMenuItem3.Name = "getDataToolStripMenuItem";
-			toolStripMenuItem3.Size = new Size(208, 22);
-			toolStripMenuItem3.Text = "未取得データの取り込み";
-			toolStripMenuItem3.Click += controller.getDataToolStripMenuItem_Click;
-			toolStripMenuItem4.Name = "propertyToolStripMenuItem";
-			toolStripMenuItem4.Size = new Size(208, 22);
-			toolStripMenuItem4.Text = "プロパティ";
-			toolStripMenuItem4.Click += controller.propertyToolStripMenuItem_Click;
-			return toolStripMenuItem;
+			caracalMenuItem.Text = controller.DeviceName;
+			caracalMenuItem.Tag = controller;
+			caracalMenuItem.Name = controller.SerialNumber + "MenuItem";
+			caracalMenuItem.Size = new Size(209, 114);
+			caracalMenuItem.DropDownOpening += controller.caracalNotifyIconContextMenuStrip_Opening;
+			inputAccessPassMenuItem.Name = "inputAccessPassToolStripMenuItem";
+			inputAccessPassMenuItem.Size = new Size(208, 22);
+			inputAccessPassMenuItem.Text = "パスワード入力";
+			inputAccessPassMenuItem.Click += controller.inputAccessPassToolStripMenuItem_Click;
+			getDataMenuItem.Name = "getDataToolStripMenuItem";
+			getDataMenuItem.Size = new Size(208, 22);
+			getDataMenuItem.Text = "未取得データの取り込み";
+			getDataMenuItem.Click += controller.getDataToolStripMenuItem_Click;
+			propertyMenuItem.Name = "propertyToolStripMenuItem";
+			propertyMenuItem.Size = new Size(208, 22);
+			propertyMenuItem.Text = "プロパティ";
+			propertyMenuItem.Click += controller.propertyToolStripMenuItem_Click;
+			return caracalMenuItem;
 		}
 
 		private void launchToolStripMenuItem_Click(object sender, EventArgs e)
@@ -244,7 +244,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 			try
 			{
 				string directoryName = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-				string text = Path.Combine(directoryName, AppSettings.ApplicationExeFileName);
+				string exePath = Path.Combine(directoryName, AppSettings.ApplicationExeFileName);
 				if (!DaemonUtil.IsRunByLoginUser())
 				{
 					Logger.Info("常駐ソフトがログインユーザーによって起動されていません。");
@@ -252,7 +252,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					// If the resident process was not started by the logged-in user, the main
 					// application is started as that user. Failing that, it falls back to this
 					// process's own account.
-					if (DaemonUtil.RunAsLoginUser("\"" + text + "\""))
+					if (DaemonUtil.RunAsLoginUser("\"" + exePath + "\""))
 					{
 						Logger.Info("ログインユーザーアカウントでの起動に成功しました。");
 					}
@@ -260,17 +260,17 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					{
 						Logger.Warn("ログインユーザーアカウントでの起動に失敗しました。");
 						Logger.Info("常駐ソフトの起動アカウントでPCソフトを起動します。");
-						Process.Start(text);
+						Process.Start(exePath);
 					}
 				}
 				else
 				{
-					Process.Start(text);
+					Process.Start(exePath);
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				MessagePopup.ErrorRaiseException(null, e2);
+				MessagePopup.ErrorRaiseException(null, ex);
 			}
 		}
 
@@ -280,9 +280,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 			{
 				base.Close();
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				MessagePopup.ErrorRaiseException(null, e2);
+				MessagePopup.ErrorRaiseException(null, ex);
 			}
 		}
 
@@ -306,17 +306,17 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					// (A,1), (A,5) sorts to (A,5), (A,1), (B,2).
 					errorList.Sort((CaracalErrorData x, CaracalErrorData y) => 
 					{
-						int num = x.SerialNumber.CompareTo(y.SerialNumber);
-						if (num != 0)
+						int compare = x.SerialNumber.CompareTo(y.SerialNumber);
+						if (compare != 0)
 						{
-							return num;
+							return compare;
 						}
-						num = x.Status.CompareTo(y.Status);
-						if (num != 0)
+						compare = x.Status.CompareTo(y.Status);
+						if (compare != 0)
 						{
-							return num * -1;
+							return compare * -1;
 						}
-						return num;
+						return compare;
 					});
 					CaracalErrorData caracalErrorData = errorList[0];
 					// The monitor is rebuilt only when the top error's device or status changes,
@@ -342,53 +342,53 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 			// The aggregate is computed outside the lock; only the compare-and-set below is
 			// locked.
 			CaracalStatus caracalStatus = CaracalStatus.Unknown;
-			string value = "DNX100";
+			string hasDataDeviceName = "DNX100";
 			List<CaracalController> list = new List<CaracalController>(DeviceManager.Instance.caracalControllerMap.Values);
-			foreach (CaracalController current in list)
+			foreach (CaracalController controller in list)
 			{
 				// The first device with untransferred images names itself in the HasData balloon;
 				// otherwise the default name stays.
-				if (current.HasTransferImage && value == "DNX100")
+				if (controller.HasTransferImage && hasDataDeviceName == "DNX100")
 				{
-					value = current.DeviceName;
+					hasDataDeviceName = controller.DeviceName;
 				}
 				// Unknown devices are ignored. Priority rises Normal < HasData < Scanning < any
 				// other status, and among those the later device wins. Denied ends the loop and
 				// always wins.
-				if (current.CaracalStatus != CaracalStatus.Unknown)
+				if (controller.CaracalStatus != CaracalStatus.Unknown)
 				{
 					if (caracalStatus == CaracalStatus.Unknown)
 					{
-						caracalStatus = current.CaracalStatus;
+						caracalStatus = controller.CaracalStatus;
 						if (caracalStatus == CaracalStatus.Denied)
 						{
 							break;
 						}
 					}
-					else if (current.CaracalStatus != CaracalStatus.Normal)
+					else if (controller.CaracalStatus != CaracalStatus.Normal)
 					{
 						if (caracalStatus == CaracalStatus.Normal)
 						{
-							caracalStatus = current.CaracalStatus;
+							caracalStatus = controller.CaracalStatus;
 						}
-						if (current.CaracalStatus != CaracalStatus.HasData)
+						if (controller.CaracalStatus != CaracalStatus.HasData)
 						{
 							if (caracalStatus == CaracalStatus.HasData)
 							{
-								caracalStatus = current.CaracalStatus;
+								caracalStatus = controller.CaracalStatus;
 							}
-							if (current.CaracalStatus != CaracalStatus.Scanning)
+							if (controller.CaracalStatus != CaracalStatus.Scanning)
 							{
 								if (caracalStatus == CaracalStatus.Scanning)
 								{
-									caracalStatus = current.CaracalStatus;
+									caracalStatus = controller.CaracalStatus;
 								}
-								if (current.CaracalStatus == CaracalStatus.Denied)
+								if (controller.CaracalStatus == CaracalStatus.Denied)
 								{
-									caracalStatus = current.CaracalStatus;
+									caracalStatus = controller.CaracalStatus;
 									break;
 								}
-								caracalStatus = current.CaracalStatus;
+								caracalStatus = controller.CaracalStatus;
 							}
 						}
 					}
@@ -429,7 +429,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 						{
 							this.notifyIcon.BalloonTipTitle = "";
 							this.notifyIcon.BalloonTipIcon = ToolTipIcon.Info;
-							this.notifyIcon.BalloonTipText = value + "に未取得の画像データがあります。";
+							this.notifyIcon.BalloonTipText = hasDataDeviceName + "に未取得の画像データがあります。";
 							this.notifyIcon.ShowBalloonTip(3000);
 						}
 						break;
@@ -504,13 +504,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 						{
 							// IndexOf gives -1 when the icon is not a scanning frame, so this
 							// restarts at frame 0. After the last frame (index 6), 7 wraps to 0.
-							int num = Array.IndexOf<Icon>(DummyForm.scanningIcons, this.notifyIcon.Icon);
-							num++;
-							if (num < 0 || DummyForm.scanningIcons.Length <= num)
+							int index = Array.IndexOf<Icon>(DummyForm.scanningIcons, this.notifyIcon.Icon);
+							index++;
+							if (index < 0 || DummyForm.scanningIcons.Length <= index)
 							{
-								num = 0;
+								index = 0;
 							}
-							this.notifyIcon.Icon = DummyForm.scanningIcons[num];
+							this.notifyIcon.Icon = DummyForm.scanningIcons[index];
 						}
 					}
 				}
@@ -530,9 +530,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 					this.OnIconClick();
 				}
 			}
-			catch (Exception e2)
+			catch (Exception ex)
 			{
-				MessagePopup.ErrorRaiseException(null, e2);
+				MessagePopup.ErrorRaiseException(null, ex);
 			}
 		}
 
@@ -546,20 +546,20 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 				List<CaracalController> list = new List<CaracalController>(DeviceManager.Instance.caracalControllerMap.Values);
 				if (this.caracalStatus == CaracalStatus.Denied)
 				{
-					foreach (CaracalController current in list)
+					foreach (CaracalController controller in list)
 					{
-						if (current.CaracalStatus == CaracalStatus.Denied)
+						if (controller.CaracalStatus == CaracalStatus.Denied)
 						{
-							current.inputAccessPassToolStripMenuItem_Click(null, null);
+							controller.inputAccessPassToolStripMenuItem_Click(null, null);
 							return;
 						}
 					}
 				}
-				foreach (CaracalController current in list)
+				foreach (CaracalController controller in list)
 				{
-					if (current.HasTransferImage)
+					if (controller.HasTransferImage)
 					{
-						current.getDataToolStripMenuItem_Click(null, new EventArgs());
+						controller.getDataToolStripMenuItem_Click(null, new EventArgs());
 						return;
 					}
 				}
@@ -583,11 +583,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 		{
 			try
 			{
-				string text = "LansaNo.Briterel.Daemon.MutexName";
+				string mutexName = "LansaNo.Briterel.Daemon.MutexName";
 				// Sync returns null when the named mutex cannot be taken at once or the attempt
 				// throws; in either case this form closes. A mutex that was taken is closed again
 				// straight away.
-				System.Threading.Mutex mutex = DummyForm.Sync(text);
+				System.Threading.Mutex mutex = DummyForm.Sync(mutexName);
 				if (mutex == null)
 				{
 					base.Close();

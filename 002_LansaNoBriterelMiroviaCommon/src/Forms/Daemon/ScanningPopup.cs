@@ -47,7 +47,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
         /// </summary>
         private object result;
 
-        #region Public Proerties
+        #region Public Properties
 
         /// <summary>
         /// スキャン処理で取り込まれた枚数
@@ -176,12 +176,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
         private void timer_Tick(object sender, EventArgs e)
         {
             // Copied once so that the check and the displayed count use the same value.
-            int temp = scannedCount;
+            int count = scannedCount;
             // Nothing is redrawn until the first card is counted, so the initial message and count
             // text stay as set until then.
-            if (temp > 0)
+            if (count > 0)
             {
-                string strCount = string.Format("（{0}枚…）", temp);
+                string strCount = string.Format("（{0}枚…）", count);
                 // Three slots, each a dot or a full-width space, keep the text width fixed. At 500
                 // ms per tick, dotCount 0–9 shows no dots, 10–19 one, 20–29 two and 30 three, then
                 // it wraps to 0. One cycle is 31 ticks, about 15.5 seconds.
@@ -226,7 +226,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ScanningPopup_Load(object sender, EventArgs e)
+        private void ScanningPopup_Shown(object sender, EventArgs e)
         {
             try
             {   // 非同期処理開始
@@ -285,7 +285,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
             }
         }
 
-        #region Windows フォーム デザイナで生物されたコード
+        #region Windows フォーム デザイナで生成されたコード
         /// <summary>
         /// 必要なデザイナ変数です。
         /// </summary>
@@ -431,7 +431,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
             this.TopMost = true;
             this.UseWaitCursor = true;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ScanningPopup_FormClosing);
-            this.Shown += new System.EventHandler(this.ScanningPopup_Load);
+            this.Shown += new System.EventHandler(this.ScanningPopup_Shown);
             this.bottomPanel.ResumeLayout(false);
             this.centerPanel.ResumeLayout(false);
             this.centerPanel.PerformLayout();

@@ -159,15 +159,15 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 		{
 			try
 			{
-				List<DeviceManagementData> conn = e.UserState as List<DeviceManagementData>;
+				List<DeviceManagementData> deviceList = e.UserState as List<DeviceManagementData>;
 
 				// A missing result shows an empty grid instead of the previous list.
-				if (conn == null)
+				if (deviceList == null)
 				{
-					conn = new List<DeviceManagementData>();
+					deviceList = new List<DeviceManagementData>();
 				}
 
-				deviceDataBindingSource.DataSource = conn;
+				deviceDataBindingSource.DataSource = deviceList;
 			}
 			catch (Exception ex)
 			{

@@ -80,17 +80,17 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
         {
             try
             {
-                using (CaracalInputTimeSettingPopup inputDate = new CaracalInputTimeSettingPopup()
+                using (CaracalInputTimeSettingPopup popup = new CaracalInputTimeSettingPopup()
                 {
                     DeviceData = this.deviceData
                 })
                 {
                     // A dialog closed with anything other than OK sends nothing to the device. The
                     // using block disposes the popup on every path.
-                    if (inputDate.ShowDialog(this.FindForm()) != DialogResult.OK) return;
+                    if (popup.ShowDialog(this.FindForm()) != DialogResult.OK) return;
 
                     CaracalDeviceController controller = new CaracalDeviceController(this.FindForm());
-                    ProcessResult result = controller.EditTimeSettings(deviceData, inputDate.InputDateTime);
+                    ProcessResult result = controller.EditTimeSettings(deviceData, popup.InputDateTime);
                     if (result != ProcessResult.Success)
                     {
                         // プロパティ画面を閉じる
@@ -308,9 +308,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             this.panel1 = new Panel();
             this.updateButton = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton();
             this.versionLabel = new Label();
-            this.titleVersioLabel = new Label();
+            this.titleVersionLabel = new Label();
             this.passwordChangeButton = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton();
-            this.titlePasswardLabel = new Label();
+            this.titlePasswordLabel = new Label();
             this.IsUsePasswordLabel = new Label();
             this.serialNumberLabel = new Label();
             this.titleSerialNumberLabel = new Label();
@@ -344,9 +344,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             // panel
             this.panel1.Controls.Add(this.updateButton);
             this.panel1.Controls.Add(this.versionLabel);
-            this.panel1.Controls.Add(this.titleVersioLabel);
+            this.panel1.Controls.Add(this.titleVersionLabel);
             this.panel1.Controls.Add(this.passwordChangeButton);
-            this.panel1.Controls.Add(this.titlePasswardLabel);
+            this.panel1.Controls.Add(this.titlePasswordLabel);
             this.panel1.Controls.Add(this.IsUsePasswordLabel);
             this.panel1.Controls.Add(this.serialNumberLabel);
             this.panel1.Controls.Add(this.titleSerialNumberLabel);
@@ -377,13 +377,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             this.versionLabel.TabIndex = 3;
             this.versionLabel.Text = "＊＊＊＊＊＊＊";
 
-            // titleVersioLabel
-            this.titleVersioLabel.AutoSize = true;
-            this.titleVersioLabel.Location = new System.Drawing.Point(3, 35);
-            this.titleVersioLabel.Name = "titleVersioLabel";
-            this.titleVersioLabel.Size = new System.Drawing.Size(68, 18);
-            this.titleVersioLabel.TabIndex = 2;
-            this.titleVersioLabel.Text = "バージョン";
+            // titleVersionLabel
+            this.titleVersionLabel.AutoSize = true;
+            this.titleVersionLabel.Location = new System.Drawing.Point(3, 35);
+            this.titleVersionLabel.Name = "titleVersionLabel";
+            this.titleVersionLabel.Size = new System.Drawing.Size(68, 18);
+            this.titleVersionLabel.TabIndex = 2;
+            this.titleVersionLabel.Text = "バージョン";
 
             // passwordChangeButton
             this.passwordChangeButton.Location = new System.Drawing.Point(294, 59);
@@ -398,13 +398,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             this.passwordChangeButton.ImageIndex = 0;
             this.passwordChangeButton.Click += new System.EventHandler(this.passwordChangeButton_Click);
 
-            // titlePasswardLabel
-            this.titlePasswardLabel.AutoSize = true;
-            this.titlePasswardLabel.Location = new System.Drawing.Point(3, 67);
-            this.titlePasswardLabel.Name = "titlePasswardLabel";
-            this.titlePasswardLabel.Size = new System.Drawing.Size(68, 18);
-            this.titlePasswardLabel.TabIndex = 5;
-            this.titlePasswardLabel.Text = "パスワード";
+            // titlePasswordLabel
+            this.titlePasswordLabel.AutoSize = true;
+            this.titlePasswordLabel.Location = new System.Drawing.Point(3, 67);
+            this.titlePasswordLabel.Name = "titlePasswordLabel";
+            this.titlePasswordLabel.Size = new System.Drawing.Size(68, 18);
+            this.titlePasswordLabel.TabIndex = 5;
+            this.titlePasswordLabel.Text = "パスワード";
 
             // IsUsePasswordLabel
             this.IsUsePasswordLabel.AutoSize = true;
@@ -574,7 +574,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 
         private Label lineLabel;
         private Panel panel1;
-        private Label titlePasswardLabel;
+        private Label titlePasswordLabel;
         private LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton passwordChangeButton;
         private Label IsUsePasswordLabel;
         private Label serialNumberLabel;
@@ -589,7 +589,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
         private LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton timeChangeButton;
         private Timer timer;
         private Label versionLabel;
-        private Label titleVersioLabel;
+        private Label titleVersionLabel;
         private LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton updateButton;
         private Label label1;
         private Panel panel4;

@@ -166,7 +166,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void InputAccessPasswordPopup_Load(object sender, EventArgs e)
+		private void CaracalChangeAccessPassPopup_Load(object sender, EventArgs e)
 		{
 			try
 			{
@@ -409,7 +409,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             this.Name = "CaracalChangeAccessPassPopup";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "パスワード設定";
-            this.Load += new System.EventHandler(this.InputAccessPasswordPopup_Load);
+            this.Load += new System.EventHandler(this.CaracalChangeAccessPassPopup_Load);
             this.bottomPanel.ResumeLayout(false);
             this.centerPanel.ResumeLayout(false);
             this.centerPanel.PerformLayout();

@@ -251,25 +251,25 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 
                     // The communication log is per device, keyed by serial number. The .backup
                     // file is always written before the current file.
-                    String filePath1 = Path.Combine(folderPath, "DNX100_" + deviceData.SerialNumber + ".log.backup");
-                    String filePath2 = Path.Combine(folderPath, "DNX100_" + deviceData.SerialNumber + ".log");
+                    String backupFilePath = Path.Combine(folderPath, "DNX100_" + deviceData.SerialNumber + ".log.backup");
+                    String filePath = Path.Combine(folderPath, "DNX100_" + deviceData.SerialNumber + ".log");
 
-                    if (File.Exists(filePath1))
+                    if (File.Exists(backupFilePath))
                     {
                         // Any read failure is ignored, so one unreadable log does not abort the
                         // export. Each file is read whole into memory.
                         try
                         {
-                            writer.WriteLine(File.ReadAllText(filePath1));
+                            writer.WriteLine(File.ReadAllText(backupFilePath));
                         }
                         catch { }
                     }
 
-                    if (File.Exists(filePath2))
+                    if (File.Exists(filePath))
                     {
                         try
                         {
-                            writer.WriteLine(File.ReadAllText(filePath2));
+                            writer.WriteLine(File.ReadAllText(filePath));
                         }
                         catch { }
                     }
@@ -283,23 +283,23 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
                     folderPath = Path.Combine(folderPath, "LANSANO");
                     folderPath = Path.Combine(folderPath, "DNFconnector");
 
-                    filePath1 = Path.Combine(folderPath, "daemon.log.backup");
-                    filePath2 = Path.Combine(folderPath, "daemon.log");
+                    backupFilePath = Path.Combine(folderPath, "daemon.log.backup");
+                    filePath = Path.Combine(folderPath, "daemon.log");
 
-                    if (File.Exists(filePath1))
+                    if (File.Exists(backupFilePath))
                     {
                         try
                         {
-                            writer.WriteLine(File.ReadAllText(filePath1));
+                            writer.WriteLine(File.ReadAllText(backupFilePath));
                         }
                         catch { }
                     }
 
-                    if (File.Exists(filePath2))
+                    if (File.Exists(filePath))
                     {
                         try
                         {
-                            writer.WriteLine(File.ReadAllText(filePath2));
+                            writer.WriteLine(File.ReadAllText(filePath));
                         }
                         catch { }
                     }
@@ -313,23 +313,23 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
                     folderPath = Path.Combine(folderPath, "LANSANO");
                     folderPath = Path.Combine(folderPath, "DNFconnector");
 
-                    filePath1 = Path.Combine(folderPath, "system.log.backup");
-                    filePath2 = Path.Combine(folderPath, "system.log");
+                    backupFilePath = Path.Combine(folderPath, "system.log.backup");
+                    filePath = Path.Combine(folderPath, "system.log");
 
-                    if (File.Exists(filePath1))
+                    if (File.Exists(backupFilePath))
                     {
                         try
                         {
-                            writer.WriteLine(File.ReadAllText(filePath1));
+                            writer.WriteLine(File.ReadAllText(backupFilePath));
                         }
                         catch { }
                     }
 
-                    if (File.Exists(filePath2))
+                    if (File.Exists(filePath))
                     {
                         try
                         {
-                            writer.WriteLine(File.ReadAllText(filePath2));
+                            writer.WriteLine(File.ReadAllText(filePath));
                         }
                         catch { }
                     }

@@ -171,7 +171,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
         /// </summary>
         /// <param name="sender">送信元のオブジェクト</param>
         /// <param name="e">イベント データ</param>
-        private void CaracalInputLanSettingsPopup_Load(object sender, EventArgs e)
+        private void CaracalNetworkSettingsPopup_Load(object sender, EventArgs e)
         {
             try
             {
@@ -607,7 +607,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
         /// </summary>
         private void InitializeComponent()
         {
-			this.ipAdressLabel = new System.Windows.Forms.Label();
+			this.ipAddressLabel = new System.Windows.Forms.Label();
 			this.subnetMaskLabel = new System.Windows.Forms.Label();
 			this.okButton = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton();
 			this.cancelButton = new LansaNo.Briterel.MiroviaCommon.Windows.Forms.SButton();
@@ -683,7 +683,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 			this.centerPanel.Controls.Add(this.subnetSeparator2Label);
 			this.centerPanel.Controls.Add(this.subnetSeparator1Label);
 			this.centerPanel.Controls.Add(this.subnetMaskLabel);
-			this.centerPanel.Controls.Add(this.ipAdressLabel);
+			this.centerPanel.Controls.Add(this.ipAddressLabel);
 			this.centerPanel.Controls.Add(this.frameLabel);
 			this.centerPanel.Location = new System.Drawing.Point(0, 0);
 			this.centerPanel.Size = new System.Drawing.Size(513, 229);
@@ -697,16 +697,16 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 			// 
 			this.ClientAreaPanel.Size = new System.Drawing.Size(513, 279);
 			// 
-			// ipAdressLabel
+			// ipAddressLabel
 			// 
-			this.ipAdressLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+			this.ipAddressLabel.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-			this.ipAdressLabel.AutoSize = true;
-			this.ipAdressLabel.Location = new System.Drawing.Point(58, 75);
-			this.ipAdressLabel.Name = "ipAdressLabel";
-			this.ipAdressLabel.Size = new System.Drawing.Size(68, 18);
-			this.ipAdressLabel.TabIndex = 3;
-			this.ipAdressLabel.Text = "IPアドレス";
+			this.ipAddressLabel.AutoSize = true;
+			this.ipAddressLabel.Location = new System.Drawing.Point(58, 75);
+			this.ipAddressLabel.Name = "ipAddressLabel";
+			this.ipAddressLabel.Size = new System.Drawing.Size(68, 18);
+			this.ipAddressLabel.TabIndex = 3;
+			this.ipAddressLabel.Text = "IPアドレス";
 			// 
 			// subnetMaskLabel
 			// 
@@ -1105,7 +1105,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 			this.Name = "CaracalNetworkSettingsPopup";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "ネットワーク設定";
-			this.Load += new System.EventHandler(this.CaracalInputLanSettingsPopup_Load);
+			this.Load += new System.EventHandler(this.CaracalNetworkSettingsPopup_Load);
 			this.bottomPanel.ResumeLayout(false);
 			this.centerPanel.ResumeLayout(false);
 			this.centerPanel.PerformLayout();
@@ -1137,7 +1137,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
         /// <summary>
         /// 「IPアドレス」ラベル
         /// </summary>
-        private System.Windows.Forms.Label ipAdressLabel;
+        private System.Windows.Forms.Label ipAddressLabel;
 
         /// <summary>
         /// 「ポート番号」ラベル

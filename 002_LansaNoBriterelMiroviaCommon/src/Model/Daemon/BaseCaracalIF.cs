@@ -173,7 +173,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 
                 //送信電文を組み立てます
                 CC03AuthAccessPassRequestTelegram requestTelegram = new CC03AuthAccessPassRequestTelegram();
-                requestTelegram.AccessPath = accessPass;
+                requestTelegram.AccessPass = accessPass;
 
                 //送信
                 CC04AuthAccessPassResponseTelegram responseTelegram = (CC04AuthAccessPassResponseTelegram)this.SendRequest(requestTelegram, "04", AppSettings.CaracalRequestTimeoutSecond, AppSettings.CaracalRequestRetryCount);
@@ -212,7 +212,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 
                 //送信電文を組み立てます
                 CC05ChangeAccessPassRequestTelegram requestTelegram = new CC05ChangeAccessPassRequestTelegram();
-                requestTelegram.NewAccessPath = newAccessPass;
+                requestTelegram.NewAccessPass = newAccessPass;
 
                 //送信 本体から応答が来るまで待つ
                 CC06ChangeAccessPassResponseTelegram responseTelegram = (CC06ChangeAccessPassResponseTelegram)this.SendRequest(requestTelegram, "06", AppSettings.CaracalRequestTimeoutSecond, AppSettings.CaracalRequestRetryCount);
@@ -767,8 +767,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 
                     // The window starts after the send. With timeoutSecond 5, each attempt polls
                     // for 5000 ms measured from this point.
-                    DateTime limitTime = DateTime.Now;
-                    while ((DateTime.Now - limitTime).TotalMilliseconds < timeoutSecond * 1000)
+                    DateTime startTime = DateTime.Now;
+                    while ((DateTime.Now - startTime).TotalMilliseconds < timeoutSecond * 1000)
                     {
                         // Receive must return an empty array, not null, when nothing has arrived.
                         // A null would throw on Length and close the link through the catch block.
@@ -776,26 +776,26 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 
                         if (receivedBin.Length > 0)
                         {
-                            BaseCaracalTelegram tmpResTelegram = BaseCaracalTelegram.FromBinary(receivedBin);
+                            BaseCaracalTelegram receivedTelegram = BaseCaracalTelegram.FromBinary(receivedBin);
 
-                            CaracalLogger.GetLogger(this.LoggerName).Info("受信電文：\r\n" + tmpResTelegram.ToString());
+                            CaracalLogger.GetLogger(this.LoggerName).Info("受信電文：\r\n" + receivedTelegram.ToString());
 
                             //コマンド識別子が不正
-                            if (tmpResTelegram.CommandId != CaracalIFConstants.CaracalCommandId)
+                            if (receivedTelegram.CommandId != CaracalIFConstants.CaracalCommandId)
                             {
-                                CaracalLogger.GetLogger(this.LoggerName).Error("コマンド識別子不正(" + tmpResTelegram.CommandId + ")");
+                                CaracalLogger.GetLogger(this.LoggerName).Error("コマンド識別子不正(" + receivedTelegram.CommandId + ")");
                             }
                             //コマンド番号が求める内容ではない
-                            else if (tmpResTelegram.CommandNumber != responseCommandNumber)
+                            else if (receivedTelegram.CommandNumber != responseCommandNumber)
                             {
-                                CaracalLogger.GetLogger(this.LoggerName).Error("コマンド番号不正(" + tmpResTelegram.CommandNumber + ")");
+                                CaracalLogger.GetLogger(this.LoggerName).Error("コマンド番号不正(" + receivedTelegram.CommandNumber + ")");
                             }
                             //受信完了
                             else
                             {
                                 // Only the first frame that matches both the identifier and the
                                 // command number ends the wait.
-                                responseTelegram = tmpResTelegram;
+                                responseTelegram = receivedTelegram;
                                 break;
                             }
                         }

@@ -40,14 +40,14 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
             DeviceManager.Instance.ReloadDeviceList();
 
             // 結果を返信
-            List<DeviceManagementData> xDevList = new List<DeviceManagementData>();
-            xDevList.AddRange(DeviceManager.Instance.DeviceList);
+            List<DeviceManagementData> deviceList = new List<DeviceManagementData>();
+            deviceList.AddRange(DeviceManager.Instance.DeviceList);
 
             List<DeviceManagementData> resultDevList = new List<DeviceManagementData>();
-            foreach (DeviceManagementData xDev in xDevList)
+            foreach (DeviceManagementData device in deviceList)
             {
-                xDev.Connected = true;
-                resultDevList.Add(xDev);
+                device.Connected = true;
+                resultDevList.Add(device);
             }
             return resultDevList;
         }
@@ -64,14 +64,14 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 
         public override CC04AuthAccessPassResponseTelegram AuthAccessPass(string serialNumber, string accessPass)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            CaracalController xCaracalController = DeviceManager.Instance.GetCaracalController(serialNumber);
-            if (xCaracalIF != null && xCaracalController != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            CaracalController caracalController = DeviceManager.Instance.GetCaracalController(serialNumber);
+            if (caracalIF != null && caracalController != null)
             {
-                CC04AuthAccessPassResponseTelegram resultTelegram = xCaracalIF.AuthAccessPass(accessPass);
+                CC04AuthAccessPassResponseTelegram resultTelegram = caracalIF.AuthAccessPass(accessPass);
                 if (resultTelegram != null && resultTelegram.AuthResult == CaracalIFConstants.ResponseCodeSuccess)
                 {
-                    xCaracalController.Authenticated = true;
+                    caracalController.Authenticated = true;
                 }
                 return resultTelegram;
             }
@@ -80,110 +80,110 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 
         public override CC06ChangeAccessPassResponseTelegram ChangeAccessPass(string serialNumber, string newAccessPass)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.ChangeAccessPass(newAccessPass);
+                return caracalIF.ChangeAccessPass(newAccessPass);
             }
             return null;
         }
 
         public override CC08ChangeSystemTimeResponseTelegram ChangeSystemTime(string serialNumber, DateTime newDateTime)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.ChangeSystemTime(newDateTime);
+                return caracalIF.ChangeSystemTime(newDateTime);
             }
             return null;
         }
 
         public override CC10ChangeDeviceSettingsResponseTelegram GetDeviceSettings(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.GetDeviceSettings();
+                return caracalIF.GetDeviceSettings();
             }
             return null;
         }
 
         public override CC10ChangeDeviceSettingsResponseTelegram ChangeDeviceName(string serialNumber, string deviceName)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.ChangeDeviceName(deviceName);
+                return caracalIF.ChangeDeviceName(deviceName);
             }
             return null;
         }
 
         public override CC10ChangeDeviceSettingsResponseTelegram ChangeDataSaveCount(string serialNumber, int dataSaveCount)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.ChangeDataSaveCount(dataSaveCount);
+                return caracalIF.ChangeDataSaveCount(dataSaveCount);
             }
             return null;
         }
 
         public override CC10ChangeDeviceSettingsResponseTelegram ChangeFeedCounter(string serialNumber, int feedCounter)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.ChangeFeedCounter(feedCounter);
+                return caracalIF.ChangeFeedCounter(feedCounter);
             }
             return null;
         }
 
         public override CC12ChangeNetworkSettingsResponseTelegram GetNetworkSettings(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.GetNetworkSettings();
+                return caracalIF.GetNetworkSettings();
             }
             return null;
         }
 
         public override CC12ChangeNetworkSettingsResponseTelegram EnableNetworkSettings(string serialNumber, int tcpPortNumber, string address, string subnetMask, string defaultGateway)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.EnableNetworkSettings(tcpPortNumber, address, subnetMask, defaultGateway);
+                return caracalIF.EnableNetworkSettings(tcpPortNumber, address, subnetMask, defaultGateway);
             }
             return null;
         }
 
         public override CC12ChangeNetworkSettingsResponseTelegram DisableNetworkSettings(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.DisableNetworkSettings();
+                return caracalIF.DisableNetworkSettings();
             }
             return null;
         }
 
         public override CC14GetStatusResponseTelegram GetStatus(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.GetStatus();
+                return caracalIF.GetStatus();
             }
             return null;
         }
 
         public override CC16GetErrorLogResponseTelegram GetErrorLog(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.GetErrorLog();
+                return caracalIF.GetErrorLog();
             }
             return null;
         }
@@ -208,40 +208,40 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
 
         public override CC25InitializeDeviceResponseTelegram InitializeDevice(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.InitializeDevice();
+                return caracalIF.InitializeDevice();
             }
             return null;
         }
 
         public override CC25InitializeDeviceResponseTelegram ForceInitialize(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.ForceInitialize();
+                return caracalIF.ForceInitialize();
             }
             return null;
         }
 
         public override CC27StartFirmwareUpdateResponseTelegram StartFirmwareUpdate(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.StartFirmwareUpdate();
+                return caracalIF.StartFirmwareUpdate();
             }
             return null;
         }
 
         public override CC29SendFirmwareFileResponseTelegram SendFirmwareFile(string serialNumber, string fileName)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                return xCaracalIF.SendFirmwareFile(fileName);
+                return caracalIF.SendFirmwareFile(fileName);
             }
             return null;
         }
@@ -301,10 +301,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
         /// <param name="serialNumber"></param>
         public override void DeviceDisconnectRequest(string serialNumber)
         {
-            BaseCaracalIF xCaracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
-            if (xCaracalIF != null)
+            BaseCaracalIF caracalIF = DeviceManager.Instance.GetCaracalIF(serialNumber);
+            if (caracalIF != null)
             {
-                xCaracalIF.Disconnect();
+                caracalIF.Disconnect();
             }
         }
     }

@@ -499,12 +499,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
             e.Result = server.ChangeDataSaveCount(serialNumber, dataSaveCount);
         }
 
-        /// <summary>
-        /// The parameter is named dataSaveCount but is passed to the server as the feed counter
-        /// value.
-        /// </summary>
         public static CC10ChangeDeviceSettingsResponseTelegram ChangeFeedCounter(String serialNumber,
-            int dataSaveCount)
+            int feedCounter)
         {
             try
             {
@@ -513,7 +509,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
                 {
                     Object[] args = new Object[]
                         {
-                            serialNumber, dataSaveCount
+                            serialNumber, feedCounter
                         };
                     return SendRequestInBackground(args, ChangeFeedCounter_DoWork)
      as CC10ChangeDeviceSettingsResponseTelegram;
@@ -538,14 +534,14 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
         {
             Object[] args = e.Argument as Object[];
             String serialNumber = args[0] as String;
-            int dataSaveCount = (int)args[1];
+            int feedCounter = (int)args[1];
 
             BriterelIpcServer server =
                 (BriterelIpcServer)Activator.GetObject(
                     typeof(BriterelIpcServer),
                     "ipc://" + Environment.UserName + ".lansano.briterel.df_connector_daemon/service");
 
-            e.Result = server.ChangeFeedCounter(serialNumber, dataSaveCount);
+            e.Result = server.ChangeFeedCounter(serialNumber, feedCounter);
 
         }
 

@@ -40,11 +40,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Setteings
             {
                 try
                 {
-                    string[] var = value.Split(',');
-                    result.Left = int.Parse(var[0]);
-                    result.Top = int.Parse(var[1]);
-                    result.Right = int.Parse(var[2]);
-                    result.Bottom = int.Parse(var[3]);
+                    string[] values = value.Split(',');
+                    result.Left = int.Parse(values[0]);
+                    result.Top = int.Parse(values[1]);
+                    result.Right = int.Parse(values[2]);
+                    result.Bottom = int.Parse(values[3]);
                     return true;
                 }
                 catch
@@ -64,11 +64,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Setteings
             {
                 try
                 {
-                    string[] var = value.Split(',');
-                    result.Left = int.Parse(var[0]);
-                    result.Top = int.Parse(var[1]);
-                    result.Right = int.Parse(var[2]);
-                    result.Bottom = int.Parse(var[3]);
+                    string[] values = value.Split(',');
+                    result.Left = int.Parse(values[0]);
+                    result.Top = int.Parse(values[1]);
+                    result.Right = int.Parse(values[2]);
+                    result.Bottom = int.Parse(values[3]);
 
                     key = serialNumber + "_FrontImagePosition_V3_20";
                     value = SystemDatabaseModel.Instance.GetCommonSettingsValue(key);
@@ -113,11 +113,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Setteings
             {
                 try
                 {
-                    string[] var = value.Split(',');
-                    result.Left = int.Parse(var[0]);
-                    result.Top = int.Parse(var[1]);
-                    result.Right = int.Parse(var[2]);
-                    result.Bottom = int.Parse(var[3]);
+                    string[] values = value.Split(',');
+                    result.Left = int.Parse(values[0]);
+                    result.Top = int.Parse(values[1]);
+                    result.Right = int.Parse(values[2]);
+                    result.Bottom = int.Parse(values[3]);
 
                     key = serialNumber + "_BackImagePosition_V3_20";
                     value = SystemDatabaseModel.Instance.GetCommonSettingsValue(key);

@@ -125,10 +125,10 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 
 
                     // すべて OFF or すべて ON を検査
-                    bool allOff = false, allOn = false;
-                    // The names are reversed. allOff becomes true once any row is ticked, and
-                    // allOn becomes true once any row is not ticked. Every row is counted here,
-                    // including hidden ones. Values that are not bool, such as null, are skipped.
+                    bool anyOn = false, anyOff = false;
+                    // anyOn becomes true once any row is ticked, and anyOff once any row is not
+                    // ticked. Every row is counted here, including hidden ones. Values that are
+                    // not bool, such as null, are skipped.
                     foreach (DataGridViewRow row in this.Rows)
                     {
                         object obj = row.Cells[e.ColumnIndex].Value;
@@ -136,16 +136,16 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                         {
                             if ((bool)obj)
                             {
-                                allOff = true;
+                                anyOn = true;
                             }
                             else
                             {
-                                allOn = true;
+                                anyOff = true;
                             }
                         }
                         // Once both have been seen the header must show the mixed mark, so the
                         // remaining rows need not be read.
-                        if (allOff && allOn)
+                        if (anyOn && anyOff)
                         {
                             break;
                         }
@@ -159,11 +159,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                     // square on top.
                     if ((e.State & DataGridViewElementStates.ReadOnly) == DataGridViewElementStates.ReadOnly)
                     {
-                        if (!allOff)
+                        if (!anyOn)
                         {
                             img = Properties.Resources.check_off_disable;
                         }
-                        else if (!allOn)
+                        else if (!anyOff)
                         {
                             img = Properties.Resources.check_on_disable;
                         }
@@ -175,11 +175,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                     }
                     else if (onCell && pressing == true)
                     {
-                        if (!allOff)
+                        if (!anyOn)
                         {
                             img = Properties.Resources.checkbox_unchecked;
                         }
-                        else if (!allOn)
+                        else if (!anyOff)
                         {
                             img = Properties.Resources.checkbox_checked;
                         }
@@ -191,11 +191,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                     }
                     else if (onCell)
                     {
-                        if (!allOff)
+                        if (!anyOn)
                         {
                             img = Properties.Resources.checkbox_unchecked;
                         }
-                        else if (!allOn)
+                        else if (!anyOff)
                         {
                             img = Properties.Resources.checkbox_checked;
                         }
@@ -205,11 +205,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                             alertIntermediate = true;
                         }
                     }
-                    else if (!allOff)
+                    else if (!anyOn)
                     {
                         img = Properties.Resources.checkbox_unchecked;
                     }
-                    else if (!allOn)
+                    else if (!anyOff)
                     {
                         img = Properties.Resources.checkbox_checked;
                     }
@@ -244,72 +244,72 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                 e.PaintBackground(e.CellBounds, true);
 
                 object val = e.Value;
-                bool b = false;
+                bool isChecked = false;
                 // A null or other non-bool value, such as a database null, paints as unticked.
                 if (val is bool && (bool)val)
                 {
-                    b = true;
+                    isChecked = true;
                 }
 
-                Image oldC = null, newC = null;
+                Image onImage = null, offImage = null;
                 // The column's own images are used when they are set, and the shared ones are used
-                // otherwise. oldC is the ticked image and newC the unticked one.
+                // otherwise.
                 if (Columns[e.ColumnIndex] is SDataGridViewCheckBoxColumn)
                 {
-                    oldC = ((SDataGridViewCheckBoxColumn)Columns[e.ColumnIndex]).OnImage;
-                    newC = ((SDataGridViewCheckBoxColumn)Columns[e.ColumnIndex]).OffImage;
+                    onImage = ((SDataGridViewCheckBoxColumn)Columns[e.ColumnIndex]).OnImage;
+                    offImage = ((SDataGridViewCheckBoxColumn)Columns[e.ColumnIndex]).OffImage;
                 }
-                oldC = oldC ?? Properties.Resources.checkbox_checked;
-                newC = newC ?? Properties.Resources.checkbox_unchecked;
+                onImage = onImage ?? Properties.Resources.checkbox_checked;
+                offImage = offImage ?? Properties.Resources.checkbox_unchecked;
 
-                Image img_;
+                Image cellImage;
                 // A read-only cell always shows the greyed images, even when the column has its
                 // own images.
                 if ((e.State & DataGridViewElementStates.ReadOnly) == DataGridViewElementStates.ReadOnly)
                 {
-                    if (b)
+                    if (isChecked)
                     {
-                        img_ = Properties.Resources.check_on_disable;
+                        cellImage = Properties.Resources.check_on_disable;
                     }
                     else
                     {
-                        img_ = Properties.Resources.check_off_disable;
+                        cellImage = Properties.Resources.check_off_disable;
                     }
                 }
                 else if (onCell && pressing == true)
                 {
-                    if (b)
+                    if (isChecked)
                     {
-                        img_ = oldC;
+                        cellImage = onImage;
                     }
                     else
                     {
-                        img_ = newC;
+                        cellImage = offImage;
                     }
                 }
                 else if (onCell)
                 {
-                    if (b)
+                    if (isChecked)
                     {
-                        img_ = oldC;
+                        cellImage = onImage;
                     }
                     else
                     {
-                        img_ = newC;
+                        cellImage = offImage;
                     }
                 }
-                else if (b)
+                else if (isChecked)
                 {
-                    img_ = oldC;
+                    cellImage = onImage;
                 }
                 else
                 {
-                    img_ = newC;
+                    cellImage = offImage;
                 }
 
                 // Unlike the header, this adds CellBounds.Y, so the box is centred inside the row.
-                Rectangle chkBounds_ = new Rectangle(e.CellBounds.X + (e.CellBounds.Width - (int)img_.Width) / 2, (e.CellBounds.Height - (int)img_.Height) / 2 + e.CellBounds.Y, img_.Width, img_.Height);
-                e.Graphics.DrawImage(img_, chkBounds_);
+                Rectangle cellCheckBounds = new Rectangle(e.CellBounds.X + (e.CellBounds.Width - cellImage.Width) / 2, (e.CellBounds.Height - cellImage.Height) / 2 + e.CellBounds.Y, cellImage.Width, cellImage.Height);
+                e.Graphics.DrawImage(cellImage, cellCheckBounds);
 
                 e.Handled = true;
 
@@ -331,7 +331,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                 // The header toggle applies only to plain check box columns that are not read-only.
                 if (e.RowIndex < 0 && !(this.Columns[e.ColumnIndex] is SDataGridViewRadioButtonColumn) && !(this.Columns[e.ColumnIndex] is SDataGridViewCheckBoxColumn) && !this.Columns[e.ColumnIndex].ReadOnly)
                 {
-                    bool allOff = false, allOn = false;
+                    bool anyOn = false, anyOff = false;
                     foreach (DataGridViewRow row in this.Rows)
                     {
                         if (row.Visible)
@@ -341,14 +341,14 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                             {
                                 if ((bool)obj)
                                 {
-                                    allOff = true;
+                                    anyOn = true;
                                 }
                                 else
                                 {
-                                    allOn = true;
+                                    anyOff = true;
                                 }
                             }
-                            if (allOff && allOn)
+                            if (anyOn && anyOff)
                             {
                                 break;
                             }
@@ -356,13 +356,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                     }
                     // If any visible row is unticked, every visible row is ticked. Otherwise every
                     // visible row is cleared. With no visible rows nothing is written.
-                    bool b = allOn;
+                    bool newValue = anyOff;
                     this.IsBusy = true;
                     foreach (DataGridViewRow row in this.Rows)
                     {
                         if (row.Visible)
                         {
-                            row.Cells[e.ColumnIndex].Value = b;
+                            row.Cells[e.ColumnIndex].Value = newValue;
                         }
                     }
                     this.IsBusy = false;
@@ -375,12 +375,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                 else if (e.RowIndex >= 0 && !this.Columns[e.ColumnIndex].ReadOnly)
                 {
                     // クリックしたところが、チェックボックスの上ならクリックを無視(取り消す)
-                    bool b = false, iscancel = false;
+                    bool isChecked = false, iscancel = false;
                     // A null or other non-bool value, such as a database null, is treated as
                     // unticked before it is flipped.
                     if (this[e.ColumnIndex, e.RowIndex].Value is bool)
                     {
-                        b = (bool)this[e.ColumnIndex, e.RowIndex].Value;
+                        isChecked = (bool)this[e.ColumnIndex, e.RowIndex].Value;
                     }
 
                     Point p = Control.MousePosition;
@@ -394,7 +394,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 
                     if (!iscancel)
                     {
-                        this[e.ColumnIndex, e.RowIndex].Value = !b;
+                        this[e.ColumnIndex, e.RowIndex].Value = !isChecked;
                     }
 
                     this.InvalidateCell(this.Columns[e.ColumnIndex].HeaderCell);

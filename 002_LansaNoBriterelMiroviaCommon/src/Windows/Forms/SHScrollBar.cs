@@ -443,20 +443,20 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                 return;
             }
 
-            MouseEventArgs ex = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
+            MouseEventArgs mouseEvent = new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0);
             if (ctrl == this.leftScrollImageButton)
             {
-                leftScrollImageButton_MouseDown(ctrl, ex);
+                leftScrollImageButton_MouseDown(ctrl, mouseEvent);
             }
             else if (ctrl == this.rightScrollImageButton)
             {
-                rightScrollImageButton_MouseDown(ctrl, ex);
+                rightScrollImageButton_MouseDown(ctrl, mouseEvent);
             }
             else if (ctrl == this)
             {
                 // Track paging continues only while the pointer stays outside the thumb, so it
                 // halts once the thumb reaches the cursor.
-                scrollBarBackground_MouseDown(ctrl, ex);
+                scrollBarBackground_MouseDown(ctrl, mouseEvent);
             }
             else
             {

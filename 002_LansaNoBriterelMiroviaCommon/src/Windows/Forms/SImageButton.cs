@@ -250,25 +250,25 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
 		/// <summary>
 		/// 透過をサポートするかどうか。
 		/// </summary>
-		bool supportTranseparent = false;
+		bool supportTransparent = false;
 
 		/// <summary>
 		/// サポート透過。
 		/// </summary>
 		[DefaultValue(false)]
-		public bool SupportTranseparent
+		public bool SupportTransparent
 		{
 			get
 			{
-				return supportTranseparent;
+				return supportTransparent;
 			}
 			set
 			{
 				// Assigns only on change. Nothing here repaints, so the new value shows on the
 				// next paint.
-				if (supportTranseparent != value)
+				if (supportTransparent != value)
 				{
-					supportTranseparent = value;
+					supportTransparent = value;
 				}
 			}
 		}

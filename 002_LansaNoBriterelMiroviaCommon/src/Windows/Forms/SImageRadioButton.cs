@@ -224,19 +224,19 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
             }
             else
             {
-                TextureBrush txbr = new TextureBrush(notCheckImage);
+                TextureBrush notCheckedTextureBrush = new TextureBrush(notCheckImage);
                 try
                 {
                     if (isImageFill)
                         GraphicsUtil.DrawBackgroundImage(e.Graphics, notCheckImage, this.ClientRectangle);
                     else
-                        e.Graphics.FillRectangle(txbr, this.ClientRectangle);
+                        e.Graphics.FillRectangle(notCheckedTextureBrush, this.ClientRectangle);
 
                 }
                 finally
                 {
-                    if (txbr != null)
-                        txbr.Dispose();
+                    if (notCheckedTextureBrush != null)
+                        notCheckedTextureBrush.Dispose();
                 }
             }
 
@@ -247,13 +247,13 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
             // constructor or DrawString throws.
             try
             {
-                SolidBrush solidBrush1 = new SolidBrush(this.ForeColor);
+                SolidBrush foreColorBrush = new SolidBrush(this.ForeColor);
                 try
                 {
-                    SolidBrush solidBrush2 = new SolidBrush(Color.Black);
+                    SolidBrush checkedBrush = new SolidBrush(Color.Black);
                     try
                     {
-                        SolidBrush solidBrush3 = new SolidBrush(Color.FromArgb(144, 144, 144));
+                        SolidBrush greyBrush = new SolidBrush(Color.FromArgb(144, 144, 144));
                         try
                         {
                             sf.Alignment = StringAlignment.Center;
@@ -274,29 +274,29 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
                             // ForeColor is used. Because && binds tighter than ||, a control that
                             // is both disabled and checked with IsCheckedFontColor set still takes
                             // black.
-                            Brush brush = solidBrush1;
+                            Brush brush = foreColorBrush;
                             if (Checked && isCheckedFontColor)
-                                brush = solidBrush2;
+                                brush = checkedBrush;
                             else if (!Checked && !mouseOver && isnotCheckedFontColor || !this.Enabled)
-                                brush = solidBrush3;
+                                brush = greyBrush;
                             e.Graphics.DrawString(this.Text, this.Font, brush, rectangle, sf);
                         }
                         finally
                         {
-                            if (solidBrush3 != null)
-                                solidBrush3.Dispose();
+                            if (greyBrush != null)
+                                greyBrush.Dispose();
                         }
                     }
                     finally
                     {
-                        if (solidBrush2 != null)
-                            solidBrush2.Dispose();
+                        if (checkedBrush != null)
+                            checkedBrush.Dispose();
                     }
                 }
                 finally
                 {
-                    if (solidBrush1 != null)
-                        solidBrush1.Dispose();
+                    if (foreColorBrush != null)
+                        foreColorBrush.Dispose();
                 }
             }
             finally

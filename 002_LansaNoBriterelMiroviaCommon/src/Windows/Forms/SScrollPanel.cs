@@ -63,7 +63,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Windows.Forms
         /// <summary>
         /// 縦スクロールバーを表示するかを取得、設定します。
         /// </summary>
-        public bool ShowVeticalScrollBar
+        public bool ShowVerticalScrollBar
         {
             get { return this.verticalScrollBar.Visible; }
             set { this.verticalScrollBar.Visible = value; }
