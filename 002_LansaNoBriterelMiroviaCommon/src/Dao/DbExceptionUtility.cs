@@ -17,13 +17,11 @@ namespace LansaNo.Briterel.MiroviaCommon.Dao
         {
             if (ex is SQLiteException)
             {
-                var errorCode = (SQLiteErrorCode)((SQLiteException)ex).ErrorCode;
-                return (DbErrorCode)errorCode;
+                return (DbErrorCode)((SQLiteException)ex).ErrorCode;
             }
             if (ex.InnerException != null && ex.InnerException is SQLiteException)
             {
-                var errorCode = (SQLiteErrorCode)((SQLiteException)ex.InnerException).ErrorCode;
-                return (DbErrorCode)errorCode;
+                return (DbErrorCode)((SQLiteException)ex.InnerException).ErrorCode;
             }
             else
             {

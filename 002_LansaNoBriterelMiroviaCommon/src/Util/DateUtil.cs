@@ -102,8 +102,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Util
 		{
 			get
 			{
-				DateTime nowDT = DateTime.Now;
-				return ToString(nowDT);
+				return ToString(DateTime.Now);
 			}
 		}
 

@@ -342,8 +342,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Util
 
 			dump.AppendLine("--- dump ---");
 
-			string dumpString = dump.ToString();
-			return dumpString;
+			return dump.ToString();
 		}
 
 		#endregion

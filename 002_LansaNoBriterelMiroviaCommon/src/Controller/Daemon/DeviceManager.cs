@@ -537,8 +537,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                             {
                                 controller.ReloadStatus();
 
-                                bool hasTransferImage = controller.HasTransferImage;
-                                data.HasImportData = hasTransferImage;
+                                data.HasImportData = controller.HasTransferImage;
                             }
                             catch (Exception e)
                             {
@@ -546,11 +545,9 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon
                             }
                         }
 
-                        // A non-USB interface is assumed to be the TCP kind here; the cast throws
-                        // otherwise.
                         if(!controller.CaracalIF.IsUsb)
                         {
-                            data.IpAddress = ((CaracalTcpIF)controller.CaracalIF).IpAddress;
+                            data.IpAddress = controller.CaracalIF.IpAddress;
                         }
 
                         // Authenticated is only ever set to true here, never reset.

@@ -107,7 +107,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
                 }
                 else
                 {
-                    buf[i + offset] = (byte)0x00;
+                    buf[i + offset] = 0x00;
                 }
             }
         }
@@ -122,8 +122,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Entity.Caracal
         protected void SetInt32(int value, byte[] buf, int offset, int length)
         {
             int count;
-            byte[] temp = new byte[length];
-            for (count = 0; count < temp.Length; count++)
+            for (count = 0; count < length; count++)
             {
                 buf[count + offset] = (byte)(value & 0xff);
                 value /= 256;

@@ -225,7 +225,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
         private void DrawNameCardImage(Panel panel, Image image, Padding padding, PaintEventArgs e, bool isFront = true)
         {
             //スケール更新
-            decimal height = (decimal)panel.ClientSize.Height;
+            decimal height = panel.ClientSize.Height;
             // Scales the image so its height fills the panel's client height less one pixel, which
             // keeps the bottom edge inside the panel. For example, a client height of 221 and an
             // image height of 1100 give a scale of 0.2, so an image 1800 wide draws 360 wide. A
@@ -237,7 +237,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
             // panel's BackColor is.
             e.Graphics.Clear(Color.Black);
 
-            var rect = new Rectangle(0, 0, (int)((decimal)image.Width * scale), (int)((decimal)image.Height * scale));
+            var rect = new Rectangle(0, 0, (int)(image.Width * scale), (int)(image.Height * scale));
 
             // Centres the image in both directions. If the scaled width exceeds the panel width, X
             // goes negative and the image is clipped equally on both sides.
@@ -253,15 +253,15 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
                 // Border values are in image pixels, so they are scaled before they become panel
                 // coordinates. With rect.Top 0, Top 10 and a scale of 0.2, the line sits at y = 2.
                 // The shaded band runs from the top of the panel down to that line.
-                var topLeft = new Point(0, (int)((decimal)rect.Top + (decimal)padding.Top * scale));
-                var topRight = new Point(panel.ClientSize.Width, (int)((decimal)rect.Top + (decimal)padding.Top * scale));
+                var topLeft = new Point(0, (int)(rect.Top + padding.Top * scale));
+                var topRight = new Point(panel.ClientSize.Width, (int)(rect.Top + padding.Top * scale));
                 var topBand = new Rectangle(new Point(0, 0), new Size(topRight.X, topLeft.Y));
                 e.Graphics.FillRectangle(brush, topBand);
 
                 // The fill starts at the bottom border line and covers everything below it.
                 // Whatever reaches past the panel edge is clipped.
-                var bottomLeft = new Point(0, (int)((decimal)rect.Bottom - ((decimal)padding.Bottom * scale)));
-                var bottomRight = new Point(panel.ClientSize.Width, (int)((decimal)rect.Bottom - (decimal)padding.Bottom * scale));
+                var bottomLeft = new Point(0, (int)(rect.Bottom - padding.Bottom * scale));
+                var bottomRight = new Point(panel.ClientSize.Width, (int)(rect.Bottom - padding.Bottom * scale));
                 var bottomBand = new Rectangle(bottomLeft, new Size(bottomRight.X, bottomLeft.Y));
                 e.Graphics.FillRectangle(brush, bottomBand);
 

@@ -118,8 +118,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 		{
 			try
 			{
-				bool enable = deviceDataBindingSource.Current != null;
-				okButton.Enabled = enable;
+				okButton.Enabled = deviceDataBindingSource.Current != null;
 			}
 			catch (Exception ex)
 			{

@@ -216,8 +216,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
 
             // The top display box shows the formatted address. The octet boxes and the before
             // values use the raw Ipv4 string.
-            string ipAddress = response.FormattedIpAddress;
-            this.ipAddressTextBox.Text = ipAddress;
+            this.ipAddressTextBox.Text = response.FormattedIpAddress;
             
             splitValue = response.Ipv4.Split(new char[] { '.' }, StringSplitOptions.RemoveEmptyEntries);
             this.ip1TextBox.Tag = (splitValue.Length == 4) ? splitValue[0] : string.Empty;
@@ -237,8 +236,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Device
             this.gateway3TextBox.Tag = (splitValue.Length == 4) ? splitValue[2] : string.Empty;
             this.gateway4TextBox.Tag = (splitValue.Length == 4) ? splitValue[3] : string.Empty;
 
-            int portNumber = response.TcpPortNumber;
-            this.portNumberTextBox.Text = portNumber.ToString();
+            this.portNumberTextBox.Text = response.TcpPortNumber.ToString();
 
             // IsEdited compares against these raw strings. A reply with the same address but a
             // different text form, such as leading zeros, counts as edited.

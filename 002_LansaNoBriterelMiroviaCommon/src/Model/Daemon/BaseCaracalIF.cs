@@ -723,7 +723,6 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
                 CC28SendFirmwareFileRequestTelegram requestTelegram = new CC28SendFirmwareFileRequestTelegram();
                 // The whole file is read into memory and sent as one request. A missing or
                 // unreadable file throws here, before anything is sent, and the link stays up.
-                FileInfo fileInfo = new FileInfo(fileName);
                 requestTelegram.FileData = File.ReadAllBytes(fileName);
 
                 //送信 本体から応答が来るまで待つ

@@ -279,8 +279,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
         /// <returns></returns>
         public override List<DeviceManagementData> GetUdpBroadcastResult()
         {
-            List<DeviceManagementData> result = CaracalUdpSearchThread.Instance.GetUdpBroadcastResult();
-            return result;
+            return CaracalUdpSearchThread.Instance.GetUdpBroadcastResult();
         }
 
         /// <summary>
@@ -291,8 +290,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Daemon
         /// <returns></returns>
         public override CC02ConnectResponseTelegram ConnectDeviceManually(string ipAddress, int portNumber, bool keepConnection)
         {
-            CC02ConnectResponseTelegram result = CaracalUdpSearchThread.Instance.SearchByTcpIFManually(ipAddress, portNumber, keepConnection);
-            return result;
+            return CaracalUdpSearchThread.Instance.SearchByTcpIFManually(ipAddress, portNumber, keepConnection);
         }
 
         /// <summary>

@@ -1029,7 +1029,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Model.Remoting
                     worker.WorkerReportsProgress = true;
                     worker.WorkerSupportsCancellation = true;
 
-                    DoWorkEventArgs e = new DoWorkEventArgs((Object)args);
+                    DoWorkEventArgs e = new DoWorkEventArgs(args);
 
                     // The handler runs synchronously here, so any exception it throws propagates
                     // straight to the public caller's catch block and is wrapped there as
