@@ -11,7 +11,7 @@ using LansaNo.Briterel.MiroviaCommon.Forms.Device;
 using LansaNo.Briterel.MiroviaCommon.Model;
 using LansaNo.Briterel.MiroviaCommon.Model.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Model.Remoting;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
+using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
 using Xunit;
 

@@ -5,7 +5,7 @@ using LansaNo.Briterel.MiroviaCommon.Dao;
 using LansaNo.Briterel.MiroviaCommon.Dao.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Model;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
+using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using System.Windows.Forms;
 using Xunit;
 

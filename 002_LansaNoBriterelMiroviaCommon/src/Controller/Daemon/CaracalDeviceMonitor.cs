@@ -7,7 +7,7 @@ using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Model;
 using LansaNo.Briterel.MiroviaCommon.Model.Daemon;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
+using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Util;
 
 namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon

@@ -108,8 +108,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
 
                 // Border values are stored per device, keyed by the serial number. DeviceData must
                 // therefore be set before the dialog is shown.
-                var frontPadding = MiroviaCommon.Model.Setteings.CommonSettings.GetFrontImagePosition(this.DeviceData.SerialNumber);
-                var backPadding = MiroviaCommon.Model.Setteings.CommonSettings.GetBackImagePosition(this.DeviceData.SerialNumber);
+                var frontPadding = MiroviaCommon.Model.Settings.CommonSettings.GetFrontImagePosition(this.DeviceData.SerialNumber);
+                var backPadding = MiroviaCommon.Model.Settings.CommonSettings.GetBackImagePosition(this.DeviceData.SerialNumber);
                 
                 // Setting Value raises ValueChanged, which repaints the preview. A stored value
                 // outside 0 to 255 throws, and the error is shown to the user.
@@ -172,8 +172,8 @@ namespace LansaNo.Briterel.MiroviaCommon.Forms.Daemon
                 backPadding.Top = this.backTopNumericUpDown.Value;
                 backPadding.Bottom = this.backBottomNumericUpDown.Value;
 
-                MiroviaCommon.Model.Setteings.CommonSettings.SetFrontImagePosition(this.DeviceData.SerialNumber, frontPadding);
-                MiroviaCommon.Model.Setteings.CommonSettings.SetBackImagePosition(this.DeviceData.SerialNumber, backPadding);
+                MiroviaCommon.Model.Settings.CommonSettings.SetFrontImagePosition(this.DeviceData.SerialNumber, frontPadding);
+                MiroviaCommon.Model.Settings.CommonSettings.SetBackImagePosition(this.DeviceData.SerialNumber, backPadding);
             }
             catch(Exception ex)
             {

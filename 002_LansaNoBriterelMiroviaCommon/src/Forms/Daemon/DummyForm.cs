@@ -11,7 +11,6 @@ using LansaNo.Briterel.MiroviaCommon.Controller.Daemon;
 using LansaNo.Briterel.MiroviaCommon.Entity.Caracal;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Forms.Common;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
 using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Properties;
 using LansaNo.Briterel.MiroviaCommon.Util;

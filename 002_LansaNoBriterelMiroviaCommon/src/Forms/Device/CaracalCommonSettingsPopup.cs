@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using LansaNo.Briterel.MiroviaCommon.Forms.Common;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
+using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
 
 namespace LansaNo.Briterel.MiroviaCommon.Forms.Device

@@ -7,7 +7,7 @@ using LansaNo.Briterel.MiroviaCommon.Constants;
 using LansaNo.Briterel.MiroviaCommon.Entity.Briterel;
 using LansaNo.Briterel.MiroviaCommon.Forms.Common;
 using LansaNo.Briterel.MiroviaCommon.Forms.Daemon;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
+using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Windows.Forms;
 
 namespace LansaNo.Briterel.MiroviaCommon.Forms.Device

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
+using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using System.IO;
-namespace LansaNo.Briterel.MiroviaCommon.Model.Setteings
+namespace LansaNo.Briterel.MiroviaCommon.Model.Settings
 {
     public static class CommonSettings
     {

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using LansaNo.Briterel.MiroviaCommon.Constants;
 using LansaNo.Briterel.MiroviaCommon.Forms.Common;
-using LansaNo.Briterel.MiroviaCommon.Model.Setteings;
+using LansaNo.Briterel.MiroviaCommon.Model.Settings;
 using LansaNo.Briterel.MiroviaCommon.Util;
 
 namespace LansaNo.Briterel.MiroviaCommon.Controller.Daemon.Sub
