@@ -148,12 +148,12 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
             {
                 zip.Password = pass;
                 zip.ExtractProgress +=
-                    (object sender, ExtractProgressEventArgs e2) =>
+                    (object sender, ExtractProgressEventArgs progress) =>
                     {
                         // Extract処理完了判定
-                        if (e2.EventType == ZipProgressEventType.Extracting_AfterExtractEntry)
+                        if (progress.EventType == ZipProgressEventType.Extracting_AfterExtractEntry)
                         {
-                            int extractedPercent = (e2.EntriesExtracted * 100 / e2.EntriesTotal);
+                            int extractedPercent = (progress.EntriesExtracted * 100 / progress.EntriesTotal);
                             percent = (int)(extractedPercent * 0.8);
                             message = String.Format("SDNファイルを解凍しています。({0}%)", extractedPercent);
                             backgroundWorker.ReportProgress(percent, message);
@@ -162,7 +162,7 @@ namespace LansaNo.Briterel.MiroviaCommon.Controller
                         // キャンセル判定
                         if (backgroundWorker.CancellationPending)
                         {
-                            e2.Cancel = true;
+                            progress.Cancel = true;
                             e.Cancel = true;
                         }
                     };
